@@ -1,0 +1,17 @@
+namespace N8000
+{
+    /// <summary>
+    /// Member values follow declaration order starting at 0, so reordering members changes their
+    /// numbers.
+    /// </summary>
+    public enum StationType_VS900_2
+    {
+        // 監視・制御対象機器種
+        rs140,
+        rs150,
+
+        rs160,
+        rs170,
+        rs180
+    }
+}
