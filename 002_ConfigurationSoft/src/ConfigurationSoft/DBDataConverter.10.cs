@@ -5,7 +5,7 @@ using System.Text;
 
 namespace ConfigurationSoft
 {
-    public class DBDataConverter
+    public partial class DBDataConverter
     {
         /// <summary>
         /// Total length in bytes of the block that Mp3FileHeader.GetHeader writes. The name field

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.IO;
-using PRIDALOR.DB_Control;
-using PRIDALOR.BIZLogic;
 
 //***************************
 //***　データ変換　***
