@@ -340,9 +340,9 @@ namespace IP_ST2015_Setting_Software
                 {
                     if (Convert.ToBoolean(row.Cells[0].Value))
                     {
-                        // The grid's id column is used as the target's station id in every copy
-                        // below.
-                        syncStaID = Convert.ToInt32(row.Cells["id"].Value);
+                        // The grid's id column holds the ex_id; it is converted to the target's
+                        // station id used in every copy below.
+                        syncStaID = QueryIP2DB.GetStationIDByExID(Convert.ToInt32(row.Cells["id"].Value));
                         if (this.chkContOutput.Checked)
                         {
                             // UpdateContactOutput runs before every target is copied, not once per
