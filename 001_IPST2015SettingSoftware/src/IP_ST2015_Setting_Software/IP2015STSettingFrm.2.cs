@@ -11,7 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using ConfigurationSoft;
-using dllIP2DB;
+using static IP_ST2015_Setting_Software.dllIP2DB;
 using MySocket;
 
 namespace IP_ST2015_Setting_Software

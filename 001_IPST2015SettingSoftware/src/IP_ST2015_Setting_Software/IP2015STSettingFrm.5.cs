@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using IP2DB;
 using System.IO;
 using System.Configuration;
-using Util.UI;
-using Util.IO.FileLib;
 using log4net;
 using WMPLib;
 using IP_ST2015_Setting_Software;

@@ -206,6 +206,34 @@ namespace IP_ST2015_Setting_Software
         }
 
         /// <summary>
+        /// 再生エラー
+        /// </summary>
+        /// <param name="sender">イベント発行元</param>
+        /// <param name="e">イベントパラメータ</param>
+        private void axWMPlayer_MediaError(
+            object sender,
+            AxWMPLib._WMPOCXEvents_MediaErrorEvent e)
+        {
+            try
+            {
+                // The failed media's row gets the error icon (index 1), which
+                // axWMPlayer_CurrentItemChange keeps.
+                string filename = ((IWMPMedia)e.pMediaObject).sourceURL;
+                foreach (ListViewItem item in lstwPlayList.Items)
+                {
+                    if (String.Compare(item.SubItems[1].Text, filename, true) == 0)
+                    {
+                        item.ImageIndex = 1;
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Program.logInfo.Error(ex);
+            }
+        }
+
+        /// <summary>
         /// 再生リストの音選択
         /// </summary>
         /// <param name="sender">イベント発行元</param>

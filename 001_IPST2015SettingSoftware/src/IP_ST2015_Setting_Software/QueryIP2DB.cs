@@ -1,4 +1,4 @@
-using dllIP2DB;
+using static IP_ST2015_Setting_Software.dllIP2DB;
 using System;
 using System.Data;
 using System.Linq;
