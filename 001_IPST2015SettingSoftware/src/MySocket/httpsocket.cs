@@ -391,13 +391,13 @@ namespace MySocket
                     while(result.Length+offset < dllIP2DB.MP3HeaderSize)
                     {
                         System.Array.Copy(result, 0, buf, offset, result.Length);
-                        offset = result.Length;
+                        offset += result.Length;
                         result = reader.ReadBytes(dllIP2DB.MP3HeaderSize- offset);
                     }
                     System.Array.Copy(result, 0, buf, offset, result.Length);
                 }
                 ConfigurationSoft.Mp3FileHeader mp3Header = new ConfigurationSoft.Mp3FileHeader();
-                mp3Header.SetHeader(result);
+                mp3Header.SetHeader(buf);
                 mp3Size = mp3Header.size;
                 // ヘッダのサイズがバッファに収まらない場合は読み込まない
                 if (mp3Size > (UInt32)(buf.Length - dllIP2DB.MP3HeaderSize))
@@ -424,15 +424,16 @@ namespace MySocket
                     // 指定した大きさのデータになるまで読み込む
                     while (result.Length + offset < (UInt32)mp3Size)
                     {
-                        System.Array.Copy(result, 0, buf, offset, result.Length);
-                        offset = result.Length;
+                        System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize + offset, result.Length);
+                        offset += result.Length;
                         result = reader.ReadBytes((int)mp3Size - offset);
                     }
-                    System.Array.Copy(result, 0, buf, offset, result.Length);
+                    System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize + offset, result.Length);
                 }
                 
                 #endregion
-                System.Array.Copy(buf, 0, m_receiveBytes, 0, buf.Length);
+                m_receiveBytes = new byte[dllIP2DB.MP3HeaderSize + mp3Size];
+                System.Array.Copy(buf, 0, m_receiveBytes, 0, m_receiveBytes.Length);
 
                 // Close instance 
                 reader.Close();
@@ -454,6 +455,10 @@ namespace MySocket
                     m_statusCode = string.Empty;
                     m_description = e.Message;
                 }
+                Program.logInfo.Error(e);
+            }
+            catch (Exception e)
+            {
                 Program.logInfo.Error(e);
             }
         }
