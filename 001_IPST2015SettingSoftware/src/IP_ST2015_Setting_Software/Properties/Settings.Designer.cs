@@ -51,6 +51,33 @@ namespace IP_ST2015_Setting_Software.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("These devices did not answer:")]
+        public string Msg4 {
+            get {
+                return ((string)(this["Msg4"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("These sound files could not be uploaded:")]
+        public string Msg5 {
+            get {
+                return ((string)(this["Msg5"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("These sound file names could not be sent:")]
+        public string Msg6 {
+            get {
+                return ((string)(this["Msg6"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("The play list name is empty.")]
         public string Msg7 {
             get {
