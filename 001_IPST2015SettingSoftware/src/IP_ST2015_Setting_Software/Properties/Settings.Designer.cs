@@ -24,7 +24,7 @@ namespace IP_ST2015_Setting_Software.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("IP-2000 Series Setting")]
+        [global::System.Configuration.DefaultSettingValueAttribute("IP-2015ST Setting Software")]
         public string AppName {
             get {
                 return ((string)(this["AppName"]));
@@ -37,6 +37,15 @@ namespace IP_ST2015_Setting_Software.Properties {
         public string Msg1 {
             get {
                 return ((string)(this["Msg1"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("The file is not a settings file.")]
+        public string Msg2 {
+            get {
+                return ((string)(this["Msg2"]));
             }
         }
         
@@ -82,6 +91,15 @@ namespace IP_ST2015_Setting_Software.Properties {
         public string Msg7 {
             get {
                 return ((string)(this["Msg7"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("The settings file could not be written.")]
+        public string Msg8 {
+            get {
+                return ((string)(this["Msg8"]));
             }
         }
         
