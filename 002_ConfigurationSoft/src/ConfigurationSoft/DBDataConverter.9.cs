@@ -841,10 +841,10 @@ namespace ConfigurationSoft
             string file_alias="";
             string file_name="";
             string file_mem = "";
-            // Keys may come in any order. A row is added once file_name, file_alias and file_mem
-            // are all set, and then all three are cleared. An entry missing any of them, including
-            // one whose memo decodes to an empty string, is never added. Its leftover values can
-            // then combine with the next entry.
+            // Each entry ends with its file_mem line, as GetFilelist writes it. A row is added there
+            // once file_name and file_alias are set, also when the memo is empty, and then all three
+            // are cleared. An entry missing the name or alias is never added. Its leftover values
+            // can then combine with the next entry.
             foreach (string col1 in col)
             {
                 if (string.Compare(col1, "file_name",true) == 0)
@@ -860,7 +860,7 @@ namespace ConfigurationSoft
                     file_mem = HexToChn(val[index1].ToString());                    
                 }
 
-                if (!string.IsNullOrEmpty(file_alias) && !string.IsNullOrEmpty(file_name) && !string.IsNullOrEmpty(file_mem))
+                if (!string.IsNullOrEmpty(file_alias) && !string.IsNullOrEmpty(file_name) && string.Compare(col1, "file_mem", true) == 0)
                 {
                     GetPlayFileidByFileInfo(file_alias, file_name, file_mem, staid);
                     file_alias = "";
