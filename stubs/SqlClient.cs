@@ -34,6 +34,11 @@ namespace System.Data.SqlClient
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
             builder.ConnectionString = connectionString;
             scriptPath = Path.ChangeExtension((string)builder["AttachDbFilename"], ".sql");
+            // ConfigDataSet appends the file name to AppDomain.BaseDirectory, which under the test
+            // host on Mono has no trailing separator ("…/debugN8000Config.mdf"): put it back.
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            if (!File.Exists(scriptPath) && scriptPath.StartsWith(baseDir, StringComparison.Ordinal))
+                scriptPath = Path.Combine(baseDir, scriptPath.Substring(baseDir.Length));
         }
 
         /// <summary>Table name to its columns (name and .NET type), in script order; set by Open.</summary>

@@ -599,14 +599,14 @@ namespace ConfigurationSoft
                         // negative.
                         short lenghtData = (short)(tempLength[0] * 256 + tempLength[1]);
 
-                        // Kind 1, item 1 carries the system name in UTF-8. It becomes the return
+                        // Kind 1, item 1 holds the system name in Shift_JIS. It becomes the return
                         // value and decides whether the file is loaded at all.
                         if (tempValue1 == 1 && tempValue2 == 1)
                         {
 
                             byte[] tempValue = new byte[lenghtData];
                             _ = readData.Read(tempValue, 0, lenghtData);
-                            rtnData = Encoding.UTF8.GetString(tempValue);
+                            rtnData = Encoding.GetEncoding("Shift_JIS").GetString(tempValue);
                             isIP2Data = true;
 
 
@@ -896,7 +896,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case 1:
-                        dr["system_name"] = Encoding.UTF8.GetString(data[i]);
+                        dr["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
 
                         break;
 
@@ -1003,7 +1003,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case 1:
-                        dr["system_name"] = Encoding.UTF8.GetString(data[i]);
+                        dr["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
 
                         break;
 
@@ -1045,7 +1045,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case 1:
-                        dr["system_name"] = Encoding.UTF8.GetString(data[i]);
+                        dr["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
 
                         break;
 
@@ -1116,7 +1116,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case 1:
-                        dr["system_name"] = Encoding.UTF8.GetString(data[i]);
+                        dr["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
 
                         break;
 
@@ -1125,7 +1125,7 @@ namespace ConfigurationSoft
                         break;
 
                     case 3:
-                        dr["pag_no"] = data[i].ElementAt(0);
+                        dr["pag_no"] = BitConverter.ToInt16(data[i], 0);
                         break;
                     case 4:
                     case 5:

@@ -55,7 +55,7 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AF.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AF.AFMode:
                         row["af_mode"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -152,7 +152,7 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AFExternalCtrl.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AFExternalCtrl.Ch:
                         row["ch"] = data[i].ElementAt(0);
@@ -215,7 +215,7 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AudioMI.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AudioMI.AudioInMode:
                         row["audio_in_mode"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -277,7 +277,7 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AudioTrigger.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.AudioTrigger.LineNo:
                         row["line_no"] = data[i].ElementAt(0);
@@ -343,7 +343,7 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.CO.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.CO.AudioInMode:
                         row["audio_in_mode"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -352,7 +352,7 @@ namespace ConfigurationSoft
                         row["audio_out_mode"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.CO.CoName:
-                        row["co_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["co_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.CO.CoLineTime:
                         row["co_line_time"] = data[i].ElementAt(0);
@@ -419,7 +419,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case (byte)DBMigratePI8Record.Contact.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.Contact.PK:
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -499,7 +499,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case (byte)DBMigratePI8Record.Equipment.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.Equipment.ExId:
                         row["ex_id"] = BitConverter.ToInt16(data[i], 0);
@@ -508,8 +508,8 @@ namespace ConfigurationSoft
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.Equipment.ExName:
-                        // ex_name is decoded as Shift_JIS, while every other text field here is
-                        // decoded as UTF-8. Decoding these bytes as UTF-8 would garble the name.
+                        // ex_name is decoded as Shift_JIS, like system_name, while the other text
+                        // fields here are decoded as UTF-8. Decoding these as UTF-8 would garble it.
                         row["ex_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.Equipment.ExType:
@@ -613,7 +613,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.PK:
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -712,7 +712,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case (byte)DBMigratePI8Record.Func.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.Func.PK:
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -827,7 +827,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case (byte)DBMigratePI8Record.SamplingAdjust.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.SamplingAdjust.PK:
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);
@@ -914,7 +914,7 @@ namespace ConfigurationSoft
                 switch (obj[i])
                 {
                     case  (byte)DBMigratePI8Record.ScanMonitorGroup.SystemName:
-                        row["system_name"] = System.Text.Encoding.UTF8.GetString(data[i]);
+                        row["system_name"] = System.Text.Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                         break;
                     case  (byte)DBMigratePI8Record.ScanMonitorGroup.PK:
                         row["pk"] = System.Text.Encoding.UTF8.GetString(data[i]);

@@ -61,7 +61,7 @@ namespace ConfigurationSoft
                     switch (obj[i])
                     {
                         case (byte)1:
-                            stination["system_name"] = Encoding.UTF8.GetString(data[i]);
+                            stination["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)2:
                             stination["pk"] = Encoding.UTF8.GetString(data[i]);
@@ -79,9 +79,9 @@ namespace ConfigurationSoft
                             stination["sta_no"] = BitConverter.ToInt32(data[i], 0);
                             break;
                         case (byte)7:
-                            // Station names are decoded as Shift_JIS, while the other text fields
-                            // are decoded as UTF-8. Changing the encoding would garble stored
-                            // names.
+                            // Station names are decoded as Shift_JIS, like system_name, while the
+                            // other text fields are decoded as UTF-8. Changing the encoding would
+                            // garble stored names.
                             stination["sta_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)8:
@@ -296,7 +296,7 @@ namespace ConfigurationSoft
                             TimeEvent["pk"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)1:
-                            TimeEvent["system_name"] = Encoding.UTF8.GetString(data[i]);
+                            TimeEvent["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)4:
                             TimeEvent["event_no"] = BitConverter.ToInt16(data[i], 0);
@@ -366,7 +366,7 @@ namespace ConfigurationSoft
                     switch (obj[i])
                     {
                         case (byte)1:
-                            Transfer["system_name"] = Encoding.UTF8.GetString(data[i]);
+                            Transfer["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)2:
                             Transfer["pk"] = Encoding.UTF8.GetString(data[i]);

@@ -63,11 +63,11 @@ namespace ConfigurationSoft
                 {
                     Directory.CreateDirectory(playpath);
                 }
-                // The name field is decoded with the machine's default ANSI code page, and
-                // trailing NUL padding is removed. For example, "a.mp3" followed by NULs becomes
-                // "a.mp3".
+                // The name field is decoded with the machine's default ANSI code page, trailing
+                // NUL padding is removed, and the hex form that GetAllPlayFileData sends is turned
+                // back into the file name. For example, "61.mp3" followed by NULs becomes "a.mp3".
                 string temp = Encoding.Default.GetString(header.name);
-                temp = temp.TrimEnd(new char[]{ '\0' });
+                temp = HexToChn(temp.TrimEnd(new char[]{ '\0' }));
                 // The station folder, fully resolved, always ends in exactly one separator.
                 // Without it, a sibling such as "...\12x" would pass a prefix test against
                 // "...\12".
