@@ -656,7 +656,8 @@ namespace IP_ST2015_Setting_Software
             try
             {
                 int cStaID = CurrStationID;
-                int eqId = QueryIP2DB.GetEquipmentIDByStaID(cStaID);
+                // Func.id holds the internal equipment id, the same id the station row has.
+                int eqId = cStaID;
 
                 DataRow drFunc = null;
                 DataRow[] drsFunc = ip2.DB.Func.Select("system_name = '" + SystemName + "' and id = " + eqId.ToString());
