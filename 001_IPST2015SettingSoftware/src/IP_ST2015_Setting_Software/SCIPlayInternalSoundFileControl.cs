@@ -175,15 +175,15 @@ namespace IP_ST2015_Setting_Software
             try
             {
                 row["ch_insel2_islevel"] = rdolevel.Checked;
-                // SelectedIndex is -1 when nothing is selected, and that -1 is written as it is.
+                // A combo with nothing selected (SelectedIndex -1) leaves its column as it is.
                 // Repeat times is saved even in Random mode.
-                row["ch_insel2_repeattimes"] = cboRepeattimes.SelectedIndex;
+                if (cboRepeattimes.SelectedIndex != -1) row["ch_insel2_repeattimes"] = cboRepeattimes.SelectedIndex;
                 row["ch_insel2_isplayrandom"] = rdoRandom.Checked;
                 row["ch_insel2_selplaylist"] = playlist_no;
                 row["ch_insel2_isspeaker"] = chkSpeaker.Checked;
                 
                 row["ch_insel2_isN8000"] = chkN8000.Checked;
-                row["ch_insel2_pagingno"] = cboPagingNo.SelectedIndex;
+                if (cboPagingNo.SelectedIndex != -1) row["ch_insel2_pagingno"] = cboPagingNo.SelectedIndex;
                 row["ch_insel2_pagingtype"] = cboPagingtype.SelectedIndex;
 
                 // These two columns are always saved as false.
