@@ -39,6 +39,14 @@ public class IpStationTabTests
         // File > Save.
         public void Save() { Assert.True((bool)Call(Form, "SaveSettingFile", Path)); }
 
+        // Shows a side tab of the IP station page.
+        public void Side(string page)
+        {
+            Ctrl<TabControl>("tbctrlSettings").SelectedTab = Ctrl<TabPage>("tbpgIpStation");
+            Ctrl<TabControl>("tbctrlIpStation").SelectedTab = Ctrl<TabPage>(page);
+            Application.DoEvents();
+        }
+
         // Picks the IP-2015ST by the number the station combo shows (its ex_id).
         public void Choose(int exId)
         {
@@ -106,6 +114,7 @@ public class IpStationTabTests
     {
         using (var w = new Window(WriteSystem(2)))
         {
+            w.Side("tbpgPriority");
             Control prio = w.Ctrl<Control>("sPriorityCtrl");
             w.Choose(TestSystem.ExId(1));
             Window.Get<RadioButton>(prio, "rdoLow").Checked = true;
@@ -131,6 +140,7 @@ public class IpStationTabTests
     {
         using (var w = new Window(WriteSystem(1, db => db.Station.Select("id = " + TestSystem.Id(0))[0]["priority"] = (byte)2)))
         {
+            w.Side("tbpgPriority");
             Control prio = w.Ctrl<Control>("sPriorityCtrl");
             Assert.True(Window.Get<RadioButton>(prio, "rdoLow").Checked);
             Window.Leave(prio);
@@ -145,6 +155,7 @@ public class IpStationTabTests
     {
         using (var w = new Window(WriteSystem(2)))
         {
+            w.Side("tbpgPagingCvstDst");
             Control dest = w.Ctrl<Control>("sPgCvstDsttCtrl");
             w.Choose(TestSystem.ExId(1));
             Window.Get<RadioButton>(dest, "rdoIP2").Checked = true;
@@ -173,6 +184,7 @@ public class IpStationTabTests
     {
         using (var w = new Window(WriteSystem(2)))
         {
+            w.Side("tbpgContactOutput");
             Control out1 = w.Ctrl<Control>("sCttOutputCtrl1"), out2 = w.Ctrl<Control>("sCttOutputCtrl2");
             w.Choose(TestSystem.ExId(1));
             Window.Get<ComboBox>(out1, "cboSel").SelectedIndex = 5;   // Paging
@@ -199,6 +211,7 @@ public class IpStationTabTests
     {
         using (var w = new Window(WriteSystem(2)))
         {
+            w.Side("tbpgContactInput");
             Control in1 = w.Ctrl<Control>("sCttInputCtrl1"), in2 = w.Ctrl<Control>("sCttInputCtrl2");
             w.Choose(TestSystem.ExId(1));
             // Ch1: conversation with the master station 200 on IP-200TP 1.
@@ -241,6 +254,7 @@ public class IpStationTabTests
         });
         using (var w = new Window(path))
         {
+            w.Side("tbpgContactInput");
             Control pisf = Window.Get<Control>(w.Ctrl<Control>("sCttInputCtrl1"), "scPISFCtrl");
             Window.Get<CheckBox>(pisf, "chkSpeaker").Checked = true;
             Window.Leave(pisf);
