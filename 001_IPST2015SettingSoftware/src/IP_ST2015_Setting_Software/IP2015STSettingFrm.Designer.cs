@@ -105,7 +105,5 @@ namespace IP_ST2015_Setting_Software
         private System.Windows.Forms.DataGridViewDisableButtonColumn dataGridViewDisableButtonColumn2;
         private System.Windows.Forms.BindingSource stationBindingSource;
         private System.Windows.Forms.ToolTip tltpVolume;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
     }
 }
