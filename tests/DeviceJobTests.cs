@@ -259,9 +259,10 @@ public class DeviceJobTests
     // Equipment 1 on the same LAN address and port as equipment 0; with network_id 2 it is reached
     // at its WAN address and port instead, which differ.
     [Theory]
-    [InlineData(1, true)]
-    [InlineData(2, false)]
-    public void UploadConfiguration_TwoEquipmentsOnTheSameAddressAndPort_StopsWithMsg3(int networkId, bool overlap)
+    [InlineData("tsmiUploadConfiguration", 1, true)]
+    [InlineData("tsmiUploadConfiguration", 2, false)]
+    [InlineData("tsmiUploadSoundFiles", 1, true)]
+    public void Upload_TwoEquipmentsOnTheSameAddressAndPort_StopsWithMsg3(string menu, int networkId, bool overlap)
     {
         using (var w = new Window(WriteSystem(new[] { 8080, 8080 }, cfg =>
         {
@@ -271,7 +272,7 @@ public class DeviceJobTests
             e["wan_webs_port"] = 8081;
         })))
         {
-            Answers a = Click(w, "tsmiUploadConfiguration", new Answers { Cancel = true });
+            Answers a = Click(w, menu, new Answers { Cancel = true });
 
             Assert.Equal(overlap ? new[] { UiHelper.Setting("Msg3") } : new string[0], a.Messages);
             Assert.Equal(overlap ? new string[0] : new[] { "Upload Configuration" }, a.Selections);
