@@ -240,6 +240,20 @@ public class DeviceJobTests
     }
 
     [Fact]
+    public void UploadConfiguration_WithAnotherPassword_AsksAndTheRightOneSucceeds()
+    {
+        using (var st = Station("other"))
+        using (var w = new Window(WriteSystem(new[] { st.Port })))
+        {
+            Answers a = Click(w, "tsmiUploadConfiguration", new Answers { Login = new[] { TestSystem.Name, "other" } });
+
+            Assert.Equal(new[] { "127.0.0.1" }, a.AskedFor);
+            Assert.Equal("POST /file_upload.cgi 200", st.Requests().Last());
+            Assert.Equal(Text(dllIP2DB.ip2.dataConverter.GetConfigFileData(TestSystem.ExId(0))), Text(File.ReadAllBytes(st.PathOf("config.txt"))));
+        }
+    }
+
+    [Fact]
     public void DownloadConfiguration_StationNotRunning_IsReportedByShowErrMessage()
     {
         int deadPort;

@@ -625,9 +625,10 @@ namespace MySocket
             }
             catch (WebException e)
             {
-                // This marker replaces any earlier response text, so a failed post never leaves an
-                // earlier body in place.
-                m_receiveString = "ERROR-TRYCATCH";
+                // A failed post never leaves an earlier body in place: a refusal by the device
+                // (401 and the like) leaves the text empty, as the callers test before they retry
+                // with other credentials; a failure with no answer puts this marker in it.
+                m_receiveString = e.Status == WebExceptionStatus.ProtocolError ? string.Empty : "ERROR-TRYCATCH";
                 if (e.Status == WebExceptionStatus.ProtocolError)
                 {
                     httpWebResponse = (HttpWebResponse)e.Response;
