@@ -548,6 +548,10 @@ namespace IP_ST2015_Setting_Software
                 dv.RowFilter = "system_name = '" + SystemName + "' and sta_id = " + this.CurrStationID;
 
                 //PBが生成し、毎回フクシンの時の学習方法
+                // A list typed into the grid's new row must match the filter from the start (Mono's
+                // DataView loses a new row that does not, and the grid throws on the click).
+                dllIP2DB.ip2.DB.PlayFileList.Columns["sta_id"].DefaultValue = (short)this.CurrStationID;
+                dllIP2DB.ip2.DB.PlayFileList.Columns["system_name"].DefaultValue = SystemName;
                 this.dgvPlayList.DataSource = dv;
                 this.dgvPlayList.Columns["pk"].Visible = false;
                 this.dgvPlayList.Columns["sta_id"].Visible = false;
@@ -986,7 +990,9 @@ namespace IP_ST2015_Setting_Software
                     DataGridViewRow oRow = dgvPlayList.Rows[i];
                     if (Convert.ToBoolean(oRow.Cells["select"].Value) && !dgvPlayList.Rows[i].IsNewRow)
                     {
-                        this.dgvPlayList.Rows.RemoveAt(i);
+                        // The list's row itself is deleted (its file links go with it); Mono's grid
+                        // would only drop the grid row.
+                        ((DataRowView)oRow.DataBoundItem).Delete();
                         isDel = true;
                     }
                 }
