@@ -35,9 +35,10 @@ public class IpStationTabTests
         public T Ctrl<T>(string field) { return Get<T>(Form, field); }
 
         // File > Open on the same file.
-        public void Open() { Call(Form, "OpenSettingFile", Path); Application.DoEvents(); }
+        // (A message box, Msg2 or Msg8, fails the test instead of waiting for a click.)
+        public void Open() { Assert.Empty(UiHelper.AnswerMessageBoxes(() => Call(Form, "OpenSettingFile", Path))); Application.DoEvents(); }
         // File > Save.
-        public void Save() { Assert.True((bool)Call(Form, "SaveSettingFile", Path)); }
+        public void Save() { Assert.Empty(UiHelper.AnswerMessageBoxes(() => Call(Form, "SaveSettingFile", Path))); }
 
         // Shows a side tab of the IP station page.
         public void Side(string page)
