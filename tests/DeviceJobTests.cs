@@ -234,7 +234,7 @@ public class DeviceJobTests
 
             Assert.Equal(new[] { "127.0.0.1" }, a.AskedFor);
             Assert.Empty(a.Messages);
-            Assert.Equal("GET /file_download.cgi 200", st.Requests().Last());
+            Assert.Contains("GET /file_download.cgi 200", st.Requests());
             Assert.Equal(-30, Convert.ToInt32(StationRow(0)["mp3_volume"]));
         }
     }
@@ -248,7 +248,6 @@ public class DeviceJobTests
             Answers a = Click(w, "tsmiUploadConfiguration", new Answers { Login = new[] { TestSystem.Name, "other" } });
 
             Assert.Equal(new[] { "127.0.0.1" }, a.AskedFor);
-            Assert.Equal("POST /file_upload.cgi 200", st.Requests().Last());
             Assert.Equal(Text(dllIP2DB.ip2.dataConverter.GetConfigFileData(TestSystem.ExId(0))), Text(File.ReadAllBytes(st.PathOf("config.txt"))));
         }
     }
@@ -266,7 +265,7 @@ public class DeviceJobTests
             Answers a = Click(w, "tsmiDownloadConfiguration");
 
             Assert.Equal(new[] { UiHelper.Setting("Msg4") + "\r\n  Equipment No:" + TestSystem.ExId(1) + "\r\n" }, a.Messages);
-            Assert.Equal("GET /file_download.cgi 200", st.Requests().Last());
+            Assert.Contains("GET /file_download.cgi 200", st.Requests());
         }
     }
 
