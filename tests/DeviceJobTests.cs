@@ -9,7 +9,6 @@ using IP2DB;
 using IP_ST2015_Setting_Software;
 using SettingSoftware.Tests;
 using Xunit;
-using Window = IpStationTabTests.Window;
 
 // The Configuration and Sound File menu jobs, run through the main window's menu items against IP
 // station stand-ins the tests start; the modal windows they open are answered as a user would.
@@ -88,11 +87,6 @@ public class DeviceJobTests
             .Where(l => !l.StartsWith("update=")));
     }
 
-    static DataRow StationRow(int i)
-    {
-        return dllIP2DB.ip2.DB.Station.Select("id = " + TestSystem.Id(i))[0];
-    }
-
     // Sound files of station 0 in a temp folder: name, memo, content, play list it is in (or null).
     static readonly object[][] Sounds =
     {
@@ -148,12 +142,12 @@ public class DeviceJobTests
             var volume = w.Ctrl<NumericUpDown>("nmudVolume");
             volume.Value = -20;
             Window.Leave(w.Ctrl<TabPage>("tbpgSoundFileList"));
-            Assert.Equal(-20, Convert.ToInt32(StationRow(0)["mp3_volume"]));
+            Assert.Equal(-20, Convert.ToInt32(TestSystem.StationRow(0)["mp3_volume"]));
 
             Answers a = Click(w, "tsmiDownloadConfiguration");
 
             Assert.Empty(a.Messages);
-            Assert.Equal(0, Convert.ToInt32(StationRow(0)["mp3_volume"]));
+            Assert.Equal(0, Convert.ToInt32(TestSystem.StationRow(0)["mp3_volume"]));
             Assert.Equal(0, volume.Value);
         }
     }
@@ -226,16 +220,16 @@ public class DeviceJobTests
         using (var st = Station("other"))
         using (var w = new Window(WriteSystem(new[] { st.Port })))
         {
-            StationRow(0)["mp3_volume"] = -30;
+            TestSystem.StationRow(0)["mp3_volume"] = -30;
             File.WriteAllBytes(st.PathOf("config.txt"), dllIP2DB.ip2.dataConverter.GetConfigFileData(TestSystem.ExId(0)));
-            StationRow(0)["mp3_volume"] = 0;
+            TestSystem.StationRow(0)["mp3_volume"] = 0;
 
             Answers a = Click(w, "tsmiDownloadConfiguration", new Answers { Login = new[] { TestSystem.Name, "other" } });
 
             Assert.Equal(new[] { "127.0.0.1" }, a.AskedFor);
             Assert.Empty(a.Messages);
             Assert.Contains("GET /file_download.cgi 200", st.Requests());
-            Assert.Equal(-30, Convert.ToInt32(StationRow(0)["mp3_volume"]));
+            Assert.Equal(-30, Convert.ToInt32(TestSystem.StationRow(0)["mp3_volume"]));
         }
     }
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using IP_ST2015_Setting_Software;
 using Xunit;
-using Window = IpStationTabTests.Window;
 
 // File > Open, Save and Save As, marking a station as IP-2015ST and choosing the station being
 // edited, through the methods the File menu's handlers call.

@@ -14,63 +14,6 @@ using Xunit;
 // (1, 2, …), as TestSystem makes them.
 public class IpStationTabTests
 {
-    // The main window with a settings file open, driven as a user drives it.
-    public sealed class Window : IDisposable
-    {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        public readonly IP2015STSettingFrm Form = new IP2015STSettingFrm();
-        public readonly string Path;
-
-        public Window(string path)
-        {
-            Path = path;
-            Form.Show();
-            Open();
-        }
-
-        public static object Get(object o, string field) { return o.GetType().GetField(field, Any).GetValue(o); }
-        public static T Get<T>(object o, string field) { return (T)Get(o, field); }
-        public static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
-
-        public T Ctrl<T>(string field) { return Get<T>(Form, field); }
-
-        // File > Open on the same file.
-        // (A message box, Msg2 or Msg8, fails the test instead of waiting for a click.)
-        public void Open() { Assert.Empty(UiHelper.AnswerMessageBoxes(() => Call(Form, "OpenSettingFile", Path))); Application.DoEvents(); }
-        // File > Save.
-        public void Save() { Assert.Empty(UiHelper.AnswerMessageBoxes(() => Call(Form, "SaveSettingFile", Path))); }
-
-        // Shows a side tab of the IP station page.
-        public void Side(string page)
-        {
-            Ctrl<TabControl>("tbctrlSettings").SelectedTab = Ctrl<TabPage>("tbpgIpStation");
-            Ctrl<TabControl>("tbctrlIpStation").SelectedTab = Ctrl<TabPage>(page);
-            Application.DoEvents();
-        }
-
-        // Picks the IP-2015ST by the number the station combo shows (its ex_id).
-        public void Choose(int exId)
-        {
-            ComboBox cbo = Get<ComboBox>(Ctrl<Control>("sipStationCtrl"), "cboIPstation");
-            cbo.SelectedIndex = cbo.Items.IndexOf(exId);
-            Assert.Equal(exId, (int)cbo.SelectedItem);
-            Application.DoEvents();
-        }
-
-        // Focus leaves the control: its Leave handlers run as on a click elsewhere.
-        public static void Leave(Control c)
-        {
-            typeof(Control).GetMethod("OnLeave", Any).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        public void Dispose()
-        {
-            Form.Close();
-            Form.Dispose();
-            File.Delete(Path);
-        }
-    }
-
     // Writes TestSystem's stations (all IP-2015STs), edited by the caller, to a new file.
     internal static string WriteSystem(int stations, Action<ConfigDataSet> edit = null)
     {
@@ -100,11 +43,6 @@ public class IpStationTabTests
         TestSystem.Add(db.StationIP2015ST, all);
     }
 
-    static DataRow StationRow(int i)
-    {
-        return dllIP2DB.ip2.DB.Station.Select("id = " + TestSystem.Id(i))[0];
-    }
-
     static DataRow ChannelRow(int i, int ch)
     {
         return dllIP2DB.ip2.DB.StationIP2015ST.Select("id = " + TestSystem.Id(i) + " and ch_no = " + ch)[0];
@@ -127,8 +65,8 @@ public class IpStationTabTests
 
             w.Save();
             w.Open();
-            Assert.Equal(2, Convert.ToInt32(StationRow(1)["priority"]));
-            Assert.Equal(1, Convert.ToInt32(StationRow(0)["priority"]));
+            Assert.Equal(2, Convert.ToInt32(TestSystem.StationRow(1)["priority"]));
+            Assert.Equal(1, Convert.ToInt32(TestSystem.StationRow(0)["priority"]));
             w.Choose(TestSystem.ExId(1));
             Assert.True(Window.Get<RadioButton>(prio, "rdoLow").Checked);
         }
@@ -147,7 +85,7 @@ public class IpStationTabTests
             Window.Leave(prio);
             w.Save();
             w.Open();
-            Assert.Equal(2, Convert.ToInt32(StationRow(0)["priority"]));
+            Assert.Equal(2, Convert.ToInt32(TestSystem.StationRow(0)["priority"]));
         }
     }
 
@@ -174,7 +112,7 @@ public class IpStationTabTests
             Assert.True(Window.Get<CheckBox>(dest, "chkSpeaker").Checked);
             Assert.False(Window.Get<CheckBox>(dest, "chkIP1").Checked);
             Assert.True(Window.Get<CheckBox>(dest, "chkIP2").Checked);
-            DataRow sta = StationRow(1);
+            DataRow sta = TestSystem.StationRow(1);
             Assert.Equal(new object[] { 2, true, false, true },
                 new object[] { Convert.ToInt32(sta["ip200_no"]), sta["paging_isspeaker"], sta["paging_isip200_1"], sta["paging_isip200_2"] });
         }

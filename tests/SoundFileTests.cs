@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using ConfigurationSoft;
 using IP_ST2015_Setting_Software;
 using Xunit;
-using Window = IpStationTabTests.Window;
 
 // The sound file list side tab: the station's sound files (SoundFilesFrm), a play list's files
 // (PlayListEditFrm) and the panel that shows them, adding and deleting play lists in the grid,

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ConfigurationSoft;
 using IP_ST2015_Setting_Software;
 using Xunit;
-using Window = IpStationTabTests.Window;
 
 // The synchronization side tab: the chosen IP-2015ST's settings copied to the ticked ones, on three
 // IP-2015STs whose internal ids (10, 11, 12) differ from their ex_ids (1, 2, 3).

@@ -52,6 +52,12 @@ public static class TestSystem
         return cfg;
     }
 
+    // Station i of the system the program has open.
+    public static DataRow StationRow(int i)
+    {
+        return IP_ST2015_Setting_Software.dllIP2DB.ip2.DB.Station.Select("id = " + Id(i))[0];
+    }
+
     // Writes Build's system to a new .ip2 file and returns its path.
     public static string Write(int port, params bool[] marked)
     {
