@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,5 +42,28 @@ public class MainWindowTests
                              "&SoundFile: &Upload, &Download" }, menus);
         Assert.False(tabsEnabled);
         Assert.DoesNotContain(Application.OpenForms.OfType<IP2015STSettingFrm>(), f => !before.Contains(f));
+    }
+
+    // Under Mono the window is scaled to its font; each user control is scaled with its children,
+    // so none is cut off at its right edge (the General tab's count boxes, the paging destinations).
+    [Fact]
+    public void EveryUserControlIsWideEnoughForItsChildren()
+    {
+        using (var form = new IP2015STSettingFrm())
+        {
+            form.Show();
+            var cut = new List<string>();
+            Action<Control> walk = null;
+            walk = c =>
+            {
+                foreach (Control child in c.Controls)
+                {
+                    if (c is UserControl && child.Right > c.ClientSize.Width) cut.Add(c.Name + "/" + child.Name);
+                    walk(child);
+                }
+            };
+            walk(form);
+            Assert.Empty(cut);
+        }
     }
 }

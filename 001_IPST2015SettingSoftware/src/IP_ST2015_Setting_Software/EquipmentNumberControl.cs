@@ -78,5 +78,13 @@ namespace IP_ST2015_Setting_Software
         {
             InitializeComponent();
         }
+
+        // Mono scales a user control's size with its children when it is built, before the parent's
+        // designer code sets the designed size, and later scales only its location with the parent.
+        // The size is scaled with the location here, so the control keeps room for its children.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified | BoundsSpecified.Size);
+        }
     }
 }

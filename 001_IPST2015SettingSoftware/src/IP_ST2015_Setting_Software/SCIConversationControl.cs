@@ -37,6 +37,12 @@ namespace IP_ST2015_Setting_Software
             InitializeComponent();
         }
 
+        // Scales its size with its location, as EquipmentNumberControl does (Mono).
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified | BoundsSpecified.Size);
+        }
+
         /// <summary>
         /// Call this before SetConverstaionInfo. Item 0 is the empty choice that stands for -1.
         /// </summary>

@@ -20,6 +20,12 @@ namespace IP_ST2015_Setting_Software
             InitializeComponent();
         }
 
+        // Scales its size with its location, as EquipmentNumberControl does (Mono).
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified | BoundsSpecified.Size);
+        }
+
         /// <summary>
         /// Call this before SetInterlockInfo. The equipment combos are drop-down lists, so a stored
         /// number can only be shown once it is an item. Only equipment ids are added here; contact

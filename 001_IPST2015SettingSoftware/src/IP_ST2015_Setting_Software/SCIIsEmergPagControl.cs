@@ -14,6 +14,12 @@ namespace IP_ST2015_Setting_Software
             InitializeComponent();
         }
 
+        // Scales its size with its location, as EquipmentNumberControl does (Mono).
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified | BoundsSpecified.Size);
+        }
+
         public void SetIsEmeryPagInfo(DataRow row)
         {
             try

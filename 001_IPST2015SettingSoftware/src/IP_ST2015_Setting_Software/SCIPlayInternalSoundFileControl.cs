@@ -22,6 +22,12 @@ namespace IP_ST2015_Setting_Software
             InitializeComponent();
         }
 
+        // Scales its size with its location, as EquipmentNumberControl does (Mono).
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified | BoundsSpecified.Size);
+        }
+
         /// <summary>
         /// Must run before SetPlaySoundFileInfo, because the stored paging number is an index into
         /// these items. Until then the three designer items set the range.

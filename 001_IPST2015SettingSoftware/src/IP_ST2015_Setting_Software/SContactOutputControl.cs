@@ -76,6 +76,13 @@ namespace IP_ST2015_Setting_Software
 		{
 			this.InitializeComponent();
 		}
+
+		// Scales its size with its location, as EquipmentNumberControl does (Mono).
+		protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+		{
+			base.ScaleControl(factor, specified | BoundsSpecified.Size);
+		}
+
 		/// <summary>
 		/// All seven values are read before any control changes, because setting the controls fires
 		/// handlers that write back into out_mode.

@@ -21,6 +21,13 @@ namespace IP_ST2015_Setting_Software
 		{
 			this.InitializeComponent();
 		}
+
+		// Scales its size with its location, as EquipmentNumberControl does (Mono).
+		protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+		{
+			base.ScaleControl(factor, specified | BoundsSpecified.Size);
+		}
+
 		/// <summary>
 		/// Each call clears the combo and both text boxes. The first id is then selected, which
 		/// fills name and address and raises SIPStationChanged. An empty list leaves everything
