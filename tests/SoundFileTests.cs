@@ -178,6 +178,8 @@ public class SoundFileTests
         }
     }
 
+    static string[] ListNames() { return Db.PlayFileList.Select("sta_id = " + Sta, "pk").Select(r => r["name"].ToString()).ToArray(); }
+
     [Fact]
     public void PlayLists_AddByNameRefuseEmptyNameDeleteTicked()
     {
@@ -186,17 +188,28 @@ public class SoundFileTests
             w.Side("tbpgSoundFileList");
             typeof(Control).GetMethod("OnEnter", Any).Invoke(w.Ctrl<TabPage>("tbpgSoundFileList"), new object[] { EventArgs.Empty });
             DataGridView grid = w.Ctrl<DataGridView>("dgvPlayList");
+            // From the first showing: the list name and memo beside the buttons, which carry their captions.
+            Assert.Equal(new[] { "select", "Play", "Edit", "List name", "Memo" }, grid.Columns.Cast<DataGridViewColumn>()
+                .Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name == "name" || c.Name == "memo" ? c.HeaderText : c.Name));
+            Assert.Equal(new object[] { "Play", "Edit" }, new[] { grid.Rows[0].Cells["Play"].FormattedValue, grid.Rows[0].Cells["Edit"].FormattedValue });
 
-            // The name typed into the new row makes a list of this station, numbered after Morning.
+            // Entering the new row and leaving it adds no list.
             int row = grid.Rows.Count - 1;
             grid.CurrentCell = grid.Rows[row].Cells["name"];
-            // (Mono's grid moves on to a further new row after adding one; the typing goes to the first.)
+            grid.CurrentCell = grid.Rows[0].Cells["name"];
+            Application.DoEvents();
+            Assert.Equal(new[] { "Morning" }, ListNames());
+
+            // The name typed into the new row makes one list of this station, numbered after Morning.
             grid.CurrentCell = grid.Rows[row].Cells["name"];
+            Assert.Equal(grid.Columns["Play"].Width, grid.GetCellDisplayRectangle(grid.Columns["Play"].Index, row, false).Width);
             Assert.True(grid.BeginEdit(true));
             grid.EditingControl.Text = "Evening";
             grid.NotifyCurrentCellDirty(true);
             Assert.True(grid.EndEdit());
             grid.CurrentCell = grid.Rows[0].Cells["name"];
+            Application.DoEvents();
+            Assert.Equal(new[] { "Morning", "Evening" }, ListNames());
             DataRow evening = List("Evening");
             Assert.Equal(2, evening["no"]);
             Assert.Equal(TestSystem.Name, evening["system_name"]);
@@ -212,23 +225,21 @@ public class SoundFileTests
             typeof(DataGridView).GetMethod("OnRowValidating", Any).Invoke(grid, new object[] { leaving });
             Assert.False(leaving.Cancel);
 
-            // Ticking Morning (and the empty rows Mono's grid adds) enables Delete, which asks Msg1
-            // and drops the ticked lists and their files' links.
+            // Ticking Evening, the last list and current, enables Delete, which asks Msg1 and drops
+            // that list only.
             Button delete = w.Ctrl<Button>("btnListdelete");
             Assert.False(delete.Enabled);
-            foreach (DataGridViewRow r in grid.Rows)
-                if (r.DataBoundItem != null && ((DataRowView)r.DataBoundItem)["name"].ToString() != "Evening")
-                    r.Cells["select"].Value = true;
+            ClickCell(grid, row, "select");
             Assert.True(delete.Enabled);
             List<string> asked = UiHelper.AnswerMessageBoxes(() => delete.PerformClick(), DialogResult.Yes);
             Assert.Equal(new[] { UiHelper.Setting("Msg1") }, asked);
-            Assert.Equal(new[] { "Evening" }, Db.PlayFileList.Select("sta_id = " + Sta).Select(r => r["name"]));
-            Assert.Empty(Db.PlayFileRelation.Select("sta_id = " + Sta));
+            Application.DoEvents();
+            Assert.Equal(new[] { "Morning" }, ListNames());
 
             w.Save();
             w.Open();
-            Assert.Equal(new[] { "Evening" }, Db.PlayFileList.Select("sta_id = " + Sta).Select(r => r["name"]));
-            Assert.Equal(2, List("Evening")["no"]);
+            Assert.Equal(new[] { "Morning" }, ListNames());
+            Assert.Equal("chime", Order(List("Morning")));
             Assert.Single(Files());
         }
     }

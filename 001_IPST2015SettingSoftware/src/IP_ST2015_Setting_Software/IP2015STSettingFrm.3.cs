@@ -548,24 +548,11 @@ namespace IP_ST2015_Setting_Software
                 dv.RowFilter = "system_name = '" + SystemName + "' and sta_id = " + this.CurrStationID;
 
                 //PBが生成し、毎回フクシンの時の学習方法
-                // A list typed into the grid's new row must match the filter from the start (Mono's
-                // DataView loses a new row that does not, and the grid throws on the click).
+                // A list added in the grid's new row (CellEnter) takes this station and system, so
+                // it stays in the view.
                 dllIP2DB.ip2.DB.PlayFileList.Columns["sta_id"].DefaultValue = (short)this.CurrStationID;
                 dllIP2DB.ip2.DB.PlayFileList.Columns["system_name"].DefaultValue = SystemName;
                 this.dgvPlayList.DataSource = dv;
-                this.dgvPlayList.Columns["pk"].Visible = false;
-                this.dgvPlayList.Columns["sta_id"].Visible = false;
-                this.dgvPlayList.Columns["system_name"].Visible = false;
-                this.dgvPlayList.Columns["no"].Visible = false;
-                this.dgvPlayList.Columns["name"].HeaderText = "List name";
-                this.dgvPlayList.Columns["memo"].HeaderText = "Memo";
-                this.dgvPlayList.Columns["name"].Width = 270;
-                this.dgvPlayList.Columns["memo"].Width = 250;
-                ((DataGridViewTextBoxColumn)dgvPlayList.Columns["name"]).MaxInputLength = 20;
-                ((DataGridViewTextBoxColumn)dgvPlayList.Columns["memo"]).MaxInputLength = 30;
-                this.dgvPlayList.Columns["select"].Resizable = DataGridViewTriState.False;
-                this.dgvPlayList.Columns["Play"].Resizable = DataGridViewTriState.False;
-                this.dgvPlayList.Columns["Edit"].Resizable = DataGridViewTriState.False;
 
                 // The header checkbox is created only once, but these handlers are added again on
                 // every call, so repeated reloads make one click run HeaderCheckBoxClick several
@@ -618,6 +605,38 @@ namespace IP_ST2015_Setting_Software
                 Program.logInfo.Error(ex);
             }
         }
+        /// <summary>
+        /// The grid makes its columns anew each time it binds, so they are set up here. Mono's grid
+        /// also binds again when it is first shown.
+        /// </summary>
+        private void dgvPlayList_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            try
+            {
+                this.dgvPlayList.Columns["pk"].Visible = false;
+                this.dgvPlayList.Columns["sta_id"].Visible = false;
+                this.dgvPlayList.Columns["system_name"].Visible = false;
+                this.dgvPlayList.Columns["no"].Visible = false;
+                this.dgvPlayList.Columns["name"].HeaderText = "List name";
+                this.dgvPlayList.Columns["memo"].HeaderText = "Memo";
+                // Shown before the hidden key columns: Mono's grid counts hidden columns when it
+                // scrolls to a cell and would scroll the buttons out of sight.
+                this.dgvPlayList.Columns["name"].DisplayIndex = 3;
+                this.dgvPlayList.Columns["memo"].DisplayIndex = 4;
+                this.dgvPlayList.Columns["name"].Width = 270;
+                this.dgvPlayList.Columns["memo"].Width = 250;
+                ((DataGridViewTextBoxColumn)dgvPlayList.Columns["name"]).MaxInputLength = 20;
+                ((DataGridViewTextBoxColumn)dgvPlayList.Columns["memo"]).MaxInputLength = 30;
+                this.dgvPlayList.Columns["select"].Resizable = DataGridViewTriState.False;
+                this.dgvPlayList.Columns["Play"].Resizable = DataGridViewTriState.False;
+                this.dgvPlayList.Columns["Edit"].Resizable = DataGridViewTriState.False;
+            }
+            catch (Exception ex)
+            {
+                Program.logInfo.Error(ex);
+            }
+        }
+
         /// <summary>
         /// 'チェックボックスが列の'
         /// </summary>
@@ -882,6 +901,59 @@ namespace IP_ST2015_Setting_Software
             }
         }
         /// <summary>
+        /// Entering the grid's new row adds the list here, in that row's place, with the next
+        /// number. Mono's grid would add the data view's new row itself, but it cancels that row
+        /// as it swaps it in and then adds a second, so one click left two blank lists. The new
+        /// row stays hidden until a value is in (CellValueChanged shows it again).
+        /// </summary>
+        private void dgvPlayList_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                if (dgvPlayList.Rows[e.RowIndex].IsNewRow && dgvPlayList.DataSource != null)
+                {
+                    DataRow list = dllIP2DB.ip2.DB.PlayFileList.NewRow();
+                    list["no"] = GetMaxPlayListNo() + 1;
+                    dllIP2DB.ip2.DB.PlayFileList.Rows.Add(list);
+                    dgvPlayList.CurrentCell = dgvPlayList[e.ColumnIndex, e.RowIndex];
+                    dgvPlayList.AllowUserToAddRows = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.logInfo.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// A list added by entering the new row (CellEnter) and left without a name goes again,
+        /// as the grid's own new row would; it goes once the grid has moved on.
+        /// </summary>
+        private void dgvPlayList_RowLeave(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+                DataRowView list = dgvPlayList.Rows[e.RowIndex].DataBoundItem as DataRowView;
+                if (list != null && list["name"] == DBNull.Value)
+                {
+                    DataRow row = list.Row;
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                        if (row.RowState != DataRowState.Detached && row.RowState != DataRowState.Deleted && row["name"] == DBNull.Value)
+                        {
+                            row.Delete();
+                            dgvPlayList.AllowUserToAddRows = true;
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.logInfo.Error(ex);
+            }
+        }
+
+        /// <summary>
         /// 新規作って作業会ファイルリストの番号を追加
         /// </summary>
         private void dgvPlayList_CellEndEdit(object sender, DataGridViewCellEventArgs e)
@@ -913,6 +985,10 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
+                // Mono's grid never raises CurrentCellDirtyStateChanged: a tick ends its edit here,
+                // so the delete button follows it at once (and it is not counted again later).
+                if (this.dgvPlayList.CurrentCell is DataGridViewCheckBoxCell)
+                    this.dgvPlayList.EndEdit();
                 // Button clicks are ignored while any cell shows an error and on the new row
                 // placeholder, which has no pk yet.
                 if (this.IsShowCellErrorsInPlayList()
@@ -983,6 +1059,9 @@ namespace IP_ST2015_Setting_Software
                     return;
                 }
                 bool isDel = false;
+                // No current cell while the lists go: Mono's grid would move it from a deleted last
+                // list into the new row, which adds a list.
+                dgvPlayList.CurrentCell = null;
                 // Rows are removed from the bottom up so that removing one does not shift the
                 // indexes still to be visited.
                 for (int i = dgvPlayList.Rows.Count - 1; i >= 0; i--)

@@ -846,11 +846,14 @@ namespace IP_ST2015_Setting_Software
             this.dgvPlayList.TabIndex = 29;
             this.dgvPlayList.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_CellContentClick);
             this.dgvPlayList.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_CellEndEdit);
+            this.dgvPlayList.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_CellEnter);
+            this.dgvPlayList.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvPlayList_DataBindingComplete);
             this.dgvPlayList.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvPlayList_CellPainting);
             this.dgvPlayList.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dgvPlayList_CellParsing);
             this.dgvPlayList.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_CellValueChanged);
             this.dgvPlayList.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvPlayList_CurrentCellDirtyStateChanged);
             this.dgvPlayList.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_RowEnter);
+            this.dgvPlayList.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPlayList_RowLeave);
             this.dgvPlayList.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgvPlayList_RowsAdded);
             // 
             // select

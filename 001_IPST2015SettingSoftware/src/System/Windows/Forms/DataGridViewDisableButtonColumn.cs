@@ -58,6 +58,16 @@ namespace System.Windows.Forms
             this.enabledValue = true;
         }
 
+        // The caption of a button with no value is its column style's NullValue ("Play", "Edit").
+        // Mono's grid formats a null value as an empty string, and its rows' default style (an
+        // empty NullValue) hides the column's.
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            if (value == null)
+                return this.OwningColumn.DefaultCellStyle.NullValue;
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
         /// <summary>
         /// 画网格内容
         /// </summary>
