@@ -206,6 +206,14 @@ public class DeviceJobTests
                 DataRow link = dllIP2DB.ip2.DB.PlayFileRelation.Select(filter).Single();
                 Assert.Equal(list["pk"], link["list_pk"]);
                 Assert.Equal("first", dllIP2DB.ip2.DB.PlayFile.Select("pk = " + link["file_pk"])[0]["name"]);
+
+                // Again while the list's name is being edited in the grid: the grid shows the new list.
+                w.Side("tbpgSoundFileList");
+                DataGridView grid = w.Ctrl<DataGridView>("dgvPlayList");
+                grid.CurrentCell = grid.Rows[0].Cells["name"];
+                Assert.True(grid.BeginEdit(true));
+                Assert.Empty(Click(w, "tsmiDownloadSoundFiles").Messages);
+                Assert.Equal(new[] { "List1", "" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["name"].Value)));
             }
             finally
             {

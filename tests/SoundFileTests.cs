@@ -236,8 +236,13 @@ public class SoundFileTests
             Application.DoEvents();
             Assert.Equal(new[] { "Morning" }, ListNames());
 
+            // Opening the file again while a name is being edited rebuilds the grid from it.
             w.Save();
+            grid.CurrentCell = grid.Rows[0].Cells["name"];
+            Assert.True(grid.BeginEdit(true));
             w.Open();
+            Assert.Equal(new[] { "Morning", "" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["name"].Value)));
+            Assert.True(grid.Rows[1].IsNewRow);
             Assert.Equal(new[] { "Morning" }, ListNames());
             Assert.Equal("chime", Order(List("Morning")));
             Assert.Single(Files());
