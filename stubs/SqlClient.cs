@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Express, which cannot run here.
 // ConfigDataSet.ConnectDB attaches N8000Config.mdf from the program folder and reads each table
-// with "select * from NAME". This file, compiled into the library, gives it only the four members
+// with "select * from NAME". This file, compiled into the library, gives it only the five members
 // it calls. Open reads the database's creation script, N8000Config.sql in the same folder as the
 // .mdf named by AttachDbFilename, and Fill adds the named table with the columns and .NET types of
 // its CREATE TABLE statement. No rows are invented. Because a source type wins over the
@@ -57,6 +57,12 @@ namespace System.Data.SqlClient
                 }
                 Tables[table.Groups[1].Value] = columns;
             }
+        }
+
+        /// <summary>Lets go of what Open read.</summary>
+        public void Close()
+        {
+            Tables = null;
         }
     }
 

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using ConfigurationSoft;
 using IP2DB;
@@ -124,6 +126,35 @@ public class ConfigFileTests
         {
             File.Delete(path);
         }
+    }
+
+    // Kind-202 records of two stations, as an .ip2 carries them; the second omits priority and
+    // volume, which take the defaults and not the first station's values.
+    [Fact]
+    public void StationRecords_AFieldALaterRecordOmits_TakesTheDefault()
+    {
+        DBConfig cfg = Filled();
+        byte[] sys = Encoding.UTF8.GetBytes(Sys);
+        var items = new List<byte> { 0, 1, 2, 3, 9, 0, 1, 2 };
+        var data = new List<byte[]> { new byte[0], sys, BitConverter.GetBytes(StaId), new byte[] { 2 }, BitConverter.GetBytes(-20),
+            new byte[0], sys, BitConverter.GetBytes((short)(StaId + 1)) };
+        typeof(DBDataConverter).GetMethod("SetStation_ip2", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(cfg.dataConverter, new object[] { (byte)1, (byte)0, items, data });
+
+        Func<short, string> show = id => string.Join(" ", new[] { "priority", "mp3_volume" }.Select(c => cfg.DB.Station.Select("id = " + id)[0][c]));
+        Assert.Equal("2 -20", show(StaId));
+        Assert.Equal("0 -5", show((short)(StaId + 1)));
+    }
+
+    [Fact]
+    public void ConnectDB_DatabaseThatCannotBeOpened_ReachesTheCaller()
+    {
+        var db = new ConfigDataSet();
+        typeof(ConfigDataSet).GetField("m_strConnectionString", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(db, "AttachDbFilename=\"" + TempFile(".mdf") + "\"");
+
+        Assert.ThrowsAny<Exception>(() => db.ConnectDB());
+        Assert.Null(db.Station);
     }
 
     [Fact]

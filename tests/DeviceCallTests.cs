@@ -116,12 +116,25 @@ public class DeviceCallTests
                 Assert.Equal("OK", upload.GetReceiveData());
 
                 string name = dllIP2DB.ip2.dataConverter.ChnToHex(Path.GetFileName(sound));
-                var socket = new MySocket.HTTPSocket("127.0.0.1", station.Port, name);
-                socket.SetAuthentication(true, User, Password);
-                socket.SetTimeoutTime(20 * 1000);
-                RunWithin(60, socket.GetMP3);
+                Func<byte[]> get = () =>
+                {
+                    var socket = new MySocket.HTTPSocket("127.0.0.1", station.Port, name);
+                    socket.SetAuthentication(true, User, Password);
+                    socket.SetTimeoutTime(20 * 1000);
+                    RunWithin(60, socket.GetMP3);
+                    return socket.GetReceiveMP3Data();
+                };
 
-                Assert.Equal(data, socket.GetReceiveMP3Data());
+                Assert.Equal(data, get());
+
+                // A transfer that ends early, in the file and then in the header, ends the call
+                // with no data.
+                string sounds = station.PathOf(Path.Combine("sounds", name)), headers = station.PathOf(Path.Combine("headers", name));
+                File.WriteAllBytes(sounds, bytes.Take(1000).ToArray());
+                Assert.Null(get());
+                File.WriteAllBytes(headers, File.ReadAllBytes(headers).Take(100).ToArray());
+                File.WriteAllBytes(sounds, new byte[0]);
+                Assert.Null(get());
             }
             finally
             {

@@ -271,6 +271,71 @@ public class DeviceJobTests
         }
     }
 
+    // A station that does not answer, or whose login is refused, is a failed upload; a refused
+    // play list sends none of its sound files.
+    [Fact]
+    public void UploadConfiguration_StationNotRunning_IsReportedByShowErrMessage()
+    {
+        int deadPort;
+        using (var gone = Station()) deadPort = gone.Port;
+        using (var st = Station())
+        using (var w = new Window(WriteSystem(new[] { st.Port, deadPort })))
+        {
+            Answers a = Click(w, "tsmiUploadConfiguration");
+
+            Assert.Equal(new[] { UiHelper.Setting("Msg4") + "\r\n  Equipment No:" + TestSystem.ExId(1) + "\r\n" }, a.Messages);
+            Assert.True(File.Exists(st.PathOf("config.txt")));
+        }
+    }
+
+    [Fact]
+    public void UploadSoundFiles_PlayListLoginRefused_IsReportedAndSendsNoSoundFile()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "sounds_" + Guid.NewGuid().ToString("N"));
+        using (var st = Station("other"))
+        using (var w = new Window(WriteSystem(new[] { st.Port }, WithSounds(folder))))
+        {
+            try
+            {
+                Answers a = Click(w, "tsmiUploadSoundFiles", new Answers { Login = new[] { TestSystem.Name, "wrong" } });
+
+                Assert.Equal(3, a.AskedFor.Count);
+                Assert.Equal(new[] { UiHelper.Setting("Msg4") + "\r\n  Equipment No:" + TestSystem.ExId(0) + "\r\n" }, a.Messages);
+                Assert.DoesNotContain(st.Requests(), r => r.Contains("mp3_upload.cgi"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+
+    // Before a settings file is open no SystemInfo row matches: the waiting window still closes.
+    [Theory]
+    [InlineData("tsmiDownloadConfiguration")]
+    [InlineData("tsmiDownloadSoundFiles")]
+    public void Download_BeforeAFileIsOpen_ClosesItsWaitingWindow(string menuItem)
+    {
+        using (var form = new IP2015STSettingFrm())
+        {
+            form.Show();
+            bool stuck = false;
+            var guard = new Timer { Interval = 10000 };
+            UiHelper.Answering(() => Window.Get<ToolStripMenuItem>(form, menuItem).PerformClick(), f =>
+            {
+                if (f is ConnectEquipmentSelectionFrm)
+                    Window.Get<Button>(f, "btnOK").PerformClick();
+                else if (f is ProcessingFrm)
+                {
+                    guard.Tick += (s, e) => { guard.Stop(); stuck = f.Visible; f.Close(); };
+                    guard.Start();
+                }
+            });
+            guard.Dispose();
+            Assert.False(stuck);
+        }
+    }
+
     // Equipment 1 on the same LAN address and port as equipment 0; with network_id 2 it is reached
     // at its WAN address and port instead, which differ.
     [Theory]

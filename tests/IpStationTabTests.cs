@@ -121,7 +121,8 @@ public class IpStationTabTests
     [Fact]
     public void ContactOutputTab_BothChannelsAreKeptAcrossStationsAndSave()
     {
-        using (var w = new Window(WriteSystem(2)))
+        // Station 1's channel 2 is stored with every mode byte 0.
+        using (var w = new Window(WriteSystem(2, db => AddChannel(db, 1, 2))))
         {
             w.Side("tbpgContactOutput");
             Control out1 = w.Ctrl<Control>("sCttOutputCtrl1"), out2 = w.Ctrl<Control>("sCttOutputCtrl2");
@@ -129,7 +130,9 @@ public class IpStationTabTests
             Window.Get<ComboBox>(out1, "cboSel").SelectedIndex = 5;   // Paging
             Window.Get<RadioButton>(out1, "rdoMode2").Checked = true; // One-shot make
             Window.Leave(out1);
-            Window.Get<ComboBox>(out2, "cboSel").SelectedIndex = 2;   // During talk
+            Window.Get<ComboBox>(out2, "cboSel").SelectedIndex = 5;   // Paging, Busy
+            Window.Get<RadioButton>(out2, "rdoMode1").Checked = true;
+            Window.Get<ComboBox>(out2, "cboSel").SelectedIndex = 2;   // During talk: Busy, already checked
             Window.Leave(out2);
             w.Choose(TestSystem.ExId(0));
             Assert.Equal(0, Window.Get<ComboBox>(out1, "cboSel").SelectedIndex);
@@ -141,6 +144,7 @@ public class IpStationTabTests
             Assert.True(Window.Get<RadioButton>(out1, "rdoMode2").Checked);
             Assert.Equal(2, Window.Get<ComboBox>(out2, "cboSel").SelectedIndex);
             Assert.Equal(0, Convert.ToInt32(ChannelRow(1, 1)["ch_out_mod_paging"]));
+            Assert.Equal(1, Convert.ToInt32(ChannelRow(1, 2)["ch_out_mod_talk"]));
             Assert.Equal(0, Convert.ToInt32(ChannelRow(0, 1)["ch_out_sel"]));
         }
     }

@@ -41,6 +41,7 @@ namespace IP_ST2015_Setting_Software
                     DataRow[] drs = ip2.DB.SystemInfo.Select("system_name = '" + SystemName + "'");
                     if (drs.Count() == 0)
                     {
+                        CloseProcessForm();
                         return;  //no equipment
                     }
 

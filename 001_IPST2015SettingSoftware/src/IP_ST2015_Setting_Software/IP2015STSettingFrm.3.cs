@@ -1034,6 +1034,7 @@ namespace IP_ST2015_Setting_Software
                         PlayListEditFrm dlgs = new PlayListEditFrm(pk, name);
                         dlgs.Owner = this;
                         dlgs.ShowDialog();
+                        dlgs.Dispose();
                         this.UpdatePlayListCtrl(pk);
                         break;
                     default:
@@ -1105,6 +1106,7 @@ namespace IP_ST2015_Setting_Software
                 SoundFilesFrm dlgs = new SoundFilesFrm(dtPlayFile);
                 dlgs.Owner = this;
                 dlgs.ShowDialog();
+                dlgs.Dispose();
                 UpdatePlayListCtrl("");
             }
             catch (Exception ex)

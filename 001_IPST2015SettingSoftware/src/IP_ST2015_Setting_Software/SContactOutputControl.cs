@@ -170,12 +170,13 @@ namespace IP_ST2015_Setting_Software
 				case 1:
 				case 2:
 				case 3:
-				// These selections are fixed to Busy. Setting the check fires UpdateMode, which
-				// stores 1 into out_mode for that selection.
+				// These selections are fixed to Busy: 1 is stored into out_mode for that selection
+				// also when Busy is already checked and setting the check fires no UpdateMode.
 				case 6:
 					this.rdoMode1.Enabled = false;
 					this.rdoMode2.Enabled = false;
 					this.rdoMode1.Checked = true;
+					this.out_mode[index - 1] = 1;
 					break;
 				case 4:
 				case 5:

@@ -19,13 +19,13 @@ namespace MySocket
         private string m_address; // IPアドレス:ポート/URL
         private string m_userName; // 认证名
         private string m_password; // 认证密码       
-        private static string[][] m_postParam; // Post内容 
+        private string[][] m_postParam; // Post内容 
         private byte[] m_postDataBuf; // Postファイルバッファ
         private bool m_authOnOff; // 認証したかどうか
-        protected static string m_receiveString; // Get/Post接收到的内容
-        protected static byte[] m_receiveBytes;  // Get/Post接收到的内容(MP3)
-        private static string m_statusCode; // Get/Post接收到的HTTPステータスコード
-        private static string m_description; // Get/Post接收到的HTTPステータスコード描　-状态码详细  
+        protected string m_receiveString; // Get/Post接收到的内容
+        protected byte[] m_receiveBytes;  // Get/Post接收到的内容(MP3)
+        private string m_statusCode; // Get/Post接收到的HTTPステータスコード
+        private string m_description; // Get/Post接收到的HTTPステータスコード描　-状态码详细  
         #endregion
 
         #region コンストラクタ
@@ -327,6 +327,7 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
+                    httpWebResponse.Close();
                 }
                 else
                 {
@@ -388,7 +389,7 @@ namespace MySocket
                 else
                 {
                     // 指定した大きさのデータになるまで読み込む
-                    while(result.Length+offset < dllIP2DB.MP3HeaderSize)
+                    while(result.Length > 0 && result.Length+offset < dllIP2DB.MP3HeaderSize)
                     {
                         System.Array.Copy(result, 0, buf, offset, result.Length);
                         offset += result.Length;
@@ -399,8 +400,8 @@ namespace MySocket
                 ConfigurationSoft.Mp3FileHeader mp3Header = new ConfigurationSoft.Mp3FileHeader();
                 mp3Header.SetHeader(buf);
                 mp3Size = mp3Header.size;
-                // ヘッダのサイズがバッファに収まらない場合は読み込まない
-                if (mp3Size > (UInt32)(buf.Length - dllIP2DB.MP3HeaderSize))
+                // ヘッダが途中で切れた場合、ヘッダのサイズがバッファに収まらない場合は読み込まない
+                if (offset + result.Length < dllIP2DB.MP3HeaderSize || mp3Size > (UInt32)(buf.Length - dllIP2DB.MP3HeaderSize))
                 {
                     m_statusCode = string.Empty;
                     m_description = "Invalid MP3 data size";
@@ -422,7 +423,7 @@ namespace MySocket
                 else
                 {
                     // 指定した大きさのデータになるまで読み込む
-                    while (result.Length + offset < (UInt32)mp3Size)
+                    while (result.Length > 0 && result.Length + offset < (UInt32)mp3Size)
                     {
                         System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize + offset, result.Length);
                         offset += result.Length;
@@ -430,7 +431,16 @@ namespace MySocket
                     }
                     System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize + offset, result.Length);
                 }
-                
+                // データが途中で切れた場合は受信データにしない
+                if (offset + result.Length < mp3Size)
+                {
+                    m_statusCode = string.Empty;
+                    m_description = "Incomplete MP3 data";
+                    Program.logInfo.Error(m_description);
+                    reader.Close();
+                    stream.Close();
+                    return;
+                }
                 #endregion
                 m_receiveBytes = new byte[dllIP2DB.MP3HeaderSize + mp3Size];
                 System.Array.Copy(buf, 0, m_receiveBytes, 0, m_receiveBytes.Length);
@@ -449,6 +459,7 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
+                    httpWebResponse.Close();
                 }
                 else
                 {
@@ -756,7 +767,7 @@ namespace MySocket
                         }
                         // For March at 14:05, the body reads "t_yy=Mar/DD/YYYY&t_hh=14&t_mm=05".
                         // HH is the 24-hour clock, and each number is zero-padded to two digits.
-                        param += dt.ToString("/dd/yyyy&");
+                        param += dt.ToString("/dd/yyyy&", System.Globalization.CultureInfo.InvariantCulture);
                         param = param + "t_hh=" + dt.ToString("HH&");
                         param = param + "t_mm=" + dt.ToString("mm");
                     }
@@ -818,6 +829,7 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
+                    httpWebResponse.Close();
                 }
                 else
                 {

@@ -58,6 +58,7 @@ namespace ConfigurationSoft
         /// </summary>
         public void ConnectDB()
         {
+            SqlConnection sqlcon = null;
             try
             {                
                 // DataSetが無ければ終了
@@ -67,7 +68,7 @@ namespace ConfigurationSoft
                 }
 
                 // DBオープン
-                SqlConnection sqlcon = new SqlConnection(this.m_strConnectionString);
+                sqlcon = new SqlConnection(this.m_strConnectionString);
                 sqlcon.Open();
 
                 // データ取得
@@ -124,13 +125,18 @@ namespace ConfigurationSoft
                 //设置关联
                 DataSet.Relations.Add(PlayFile.Columns["pk"], PlayFileRelation.Columns["file_pk"]);
                 // The DataSet keeps these relations, so calling ConnectDB a second time adds them
-                // again. That can throw, which the catch then hides.
+                // again and throws.
                 DataSet.Relations.Add(PlayFileList.Columns["pk"], PlayFileRelation.Columns["list_pk"]);
                 /*IP200对应 end*/
             }
-            catch
+            // A database that cannot be opened or read reaches the caller; the connection is
+            // closed either way.
+            finally
             {
-
+                if (sqlcon != null)
+                {
+                    sqlcon.Close();
+                }
             }
         }
         #region DB->N8000文件转换部分

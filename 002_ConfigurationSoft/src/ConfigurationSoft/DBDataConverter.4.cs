@@ -581,11 +581,22 @@ namespace ConfigurationSoft
             int mp3_playtimes = 0xff;
             for (int i = 0; i < obj.Count; i++)
             {
-                // The locals are not reset after a record is applied. A field missing from a later
-                // record keeps the value from the previous record, not the default.
+                // The locals go back to the defaults after a record is applied, so a field missing
+                // from a later record takes the default, not the previous record's value.
                 if (obj[i] == (byte)0 && i > 0)
                 {
                     UpdataTableStation(ex_id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
+                    ex_id = 0;
+                    sys_name = "";
+                    priority = 0;
+                    is_IP2015ST = false;
+                    ip200_no = 1;
+                    paging_isspeaker = false;
+                    paging_isip200_1 = false;
+                    paging_isip200_2 = false;
+                    mp3_volume = -5;
+                    mp3_playmode = 1;
+                    mp3_playtimes = 0xff;
                 }
                 else
                 {

@@ -119,9 +119,10 @@ namespace ConfigurationSoft
                     "\\" + eqID.ToString("000") + ".cfg");
                 byte[] buffer = Encoding.GetEncoding("Shift_JIS").GetBytes(jdata);
                 // FileMode.Create overwrites any earlier file for the same terminal.
-                FileStream fs = new FileStream(PATH, FileMode.Create, FileAccess.Write);
-                fs.Write(buffer, 0, buffer.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(PATH, FileMode.Create, FileAccess.Write))
+                {
+                    fs.Write(buffer, 0, buffer.Length);
+                }
                 return true;
             }
             else

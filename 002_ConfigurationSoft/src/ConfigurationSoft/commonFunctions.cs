@@ -133,7 +133,22 @@ namespace ConfigurationSoft
 				{
 					return KindOfIPAddr.IPv4LoopBack;
 				}
-				else if ( (Broad[1] == 0x00) && (Broad[2] == 0x00) && (Broad[3] == 0x00))
+				else if ((Broad[0] == 0x00) && (Broad[1] == 0x00) && (Broad[2] == 0x00) && (Broad[3] == 0x00))
+				{
+					return KindOfIPAddr.IPv4Network;
+				}
+				else if ((Broad[0] | SubNet[0]) == 0xFF && (Broad[1] | SubNet[1]) == 0xFF && (Broad[2] | SubNet[2]) == 0xFF && (Broad[3] | SubNet[3]) == 0xFF)
+				{
+					return KindOfIPAddr.IPv4BroadCast;
+				}
+				else
+				{
+					return KindOfIPAddr.IPv4Global;
+				}
+			}
+			else if (Upper < Convert.ToByte("11000000", 2))		// 11000000と比較
+			{
+				if ((Broad[1] == 0x00) && (Broad[2] == 0x00) && (Broad[3] == 0x00))
 				{
 					return KindOfIPAddr.IPv4Network;
 				}
@@ -146,28 +161,13 @@ namespace ConfigurationSoft
 					return KindOfIPAddr.IPv4Global;
 				}
 			}
-			else if (Upper < Convert.ToByte("11000000", 2))		// 11000000と比較
+			else if (Upper < Convert.ToByte("11100000", 2))		// 11100000と比較
 			{
 				if ((Broad[2] == 0x00) && (Broad[3] == 0x00))
 				{
 					return KindOfIPAddr.IPv4Network;
 				}
 				else if ((Broad[2] | SubNet[2]) == 0xFF && (Broad[3] | SubNet[3]) == 0xFF)
-				{
-					return KindOfIPAddr.IPv4BroadCast;
-				}
-				else
-				{
-					return KindOfIPAddr.IPv4Global;
-				}
-			}
-			else if (Upper < Convert.ToByte("11100000", 2))		// 11100000と比較
-			{
-				if (Broad[3] == 0x00)
-				{
-					return KindOfIPAddr.IPv4Network;
-				}
-				else if ((Broad[3] | SubNet[3]) == 0xFF)
 				{
 					return KindOfIPAddr.IPv4BroadCast;
 				}
@@ -1129,21 +1129,23 @@ namespace ConfigurationSoft
 		public string GetSystemNameFromCFGFile(string fileName)
 		{
 			string retString = string.Empty;
-			StreamReader sr = new StreamReader(fileName);
-			if (sr != null)
+			using (StreamReader sr = new StreamReader(fileName))
 			{
-				string strLine = string.Empty;
-				while (sr.Peek() >= 0)
+				if (sr != null)
 				{
-					strLine = sr.ReadLine();
-					if (strLine.ToUpper().StartsWith("SYSTEM_NAME"))
+					string strLine = string.Empty;
+					while (sr.Peek() >= 0)
 					{
-						// System_Name以下を取得
-						retString = strLine.Substring(12);
-						break;
+						strLine = sr.ReadLine();
+						if (strLine.ToUpper().StartsWith("SYSTEM_NAME"))
+						{
+							// System_Name以下を取得（値の無い行は空）
+							retString = strLine.Length > 12 ? strLine.Substring(12) : string.Empty;
+							break;
+						}
 					}
+					sr.Close();
 				}
-				sr.Close();
 			}
 			return retString;
 		}
