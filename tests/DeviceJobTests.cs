@@ -254,8 +254,11 @@ public class DeviceJobTests
         }
     }
 
-    [Fact]
-    public void DownloadConfiguration_StationNotRunning_IsReportedByShowErrMessage()
+    // A station that does not answer is reported, by a download and by an upload alike.
+    [Theory]
+    [InlineData("tsmiDownloadConfiguration", "GET /file_download.cgi 200")]
+    [InlineData("tsmiUploadConfiguration", "POST /file_upload.cgi 200")]
+    public void Configuration_StationNotRunning_IsReportedByShowErrMessage(string menuItem, string answered)
     {
         int deadPort;
         using (var gone = Station()) deadPort = gone.Port;
@@ -264,30 +267,14 @@ public class DeviceJobTests
         {
             File.WriteAllBytes(st.PathOf("config.txt"), dllIP2DB.ip2.dataConverter.GetConfigFileData(TestSystem.ExId(0)));
 
-            Answers a = Click(w, "tsmiDownloadConfiguration");
+            Answers a = Click(w, menuItem);
 
             Assert.Equal(new[] { UiHelper.Setting("Msg4") + "\r\n  Equipment No:" + TestSystem.ExId(1) + "\r\n" }, a.Messages);
-            Assert.Contains("GET /file_download.cgi 200", st.Requests());
+            Assert.Contains(answered, st.Requests());
         }
     }
 
-    // A station that does not answer, or whose login is refused, is a failed upload; a refused
-    // play list sends none of its sound files.
-    [Fact]
-    public void UploadConfiguration_StationNotRunning_IsReportedByShowErrMessage()
-    {
-        int deadPort;
-        using (var gone = Station()) deadPort = gone.Port;
-        using (var st = Station())
-        using (var w = new Window(WriteSystem(new[] { st.Port, deadPort })))
-        {
-            Answers a = Click(w, "tsmiUploadConfiguration");
-
-            Assert.Equal(new[] { UiHelper.Setting("Msg4") + "\r\n  Equipment No:" + TestSystem.ExId(1) + "\r\n" }, a.Messages);
-            Assert.True(File.Exists(st.PathOf("config.txt")));
-        }
-    }
-
+    // A play list whose login is refused is reported and sends none of its sound files.
     [Fact]
     public void UploadSoundFiles_PlayListLoginRefused_IsReportedAndSendsNoSoundFile()
     {
