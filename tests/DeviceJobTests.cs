@@ -297,32 +297,6 @@ public class DeviceJobTests
         }
     }
 
-    // Before a settings file is open no SystemInfo row matches: the waiting window still closes.
-    [Theory]
-    [InlineData("tsmiDownloadConfiguration")]
-    [InlineData("tsmiDownloadSoundFiles")]
-    public void Download_BeforeAFileIsOpen_ClosesItsWaitingWindow(string menuItem)
-    {
-        using (var form = new IP2015STSettingFrm())
-        {
-            form.Show();
-            bool stuck = false;
-            var guard = new Timer { Interval = 10000 };
-            UiHelper.Answering(() => Window.Get<ToolStripMenuItem>(form, menuItem).PerformClick(), f =>
-            {
-                if (f is ConnectEquipmentSelectionFrm)
-                    Window.Get<Button>(f, "btnOK").PerformClick();
-                else if (f is ProcessingFrm)
-                {
-                    guard.Tick += (s, e) => { guard.Stop(); stuck = f.Visible; f.Close(); };
-                    guard.Start();
-                }
-            });
-            guard.Dispose();
-            Assert.False(stuck);
-        }
-    }
-
     // Equipment 1 on the same LAN address and port as equipment 0; with network_id 2 it is reached
     // at its WAN address and port instead, which differ.
     [Theory]

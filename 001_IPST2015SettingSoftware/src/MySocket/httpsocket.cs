@@ -327,7 +327,6 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
-                    httpWebResponse.Close();
                 }
                 else
                 {
@@ -459,7 +458,6 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
-                    httpWebResponse.Close();
                 }
                 else
                 {
@@ -829,7 +827,6 @@ namespace MySocket
                     {
                         m_description = httpWebResponse.StatusDescription.ToString();
                     }
-                    httpWebResponse.Close();
                 }
                 else
                 {
