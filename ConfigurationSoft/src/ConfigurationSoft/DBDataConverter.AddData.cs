@@ -740,7 +740,7 @@ namespace ConfigurationSoft {
 
                 #region 機能別に、パフォーマンスの設定を作っていく。
 
-                #region MI partial class のときは、パフォーマンス設定を作る。
+                #region MI 機種のときは、パフォーマンス設定を作る。
                 // Each of the three switches below adds rows for exactly one model. All other
                 // listed models break without adding anything. A model missing from a list also
                 // adds nothing, because no switch has a default case.
@@ -798,7 +798,7 @@ namespace ConfigurationSoft {
                 }
                 #endregion
 
-                #region "CO" partial class のときは、パフォーマンス設定を作る。
+                #region "CO" 機種のときは、パフォーマンス設定を作る。
                 switch (equipmentName) {
                     case "N-8000EX":
                     case "N-8010EX":
@@ -855,7 +855,7 @@ namespace ConfigurationSoft {
                 }
                 #endregion
 
-                #region "AF" partial class のときは、パフォーマンス設定を作る。
+                #region "AF" 機種のときは、パフォーマンス設定を作る。
                 switch (equipmentName) {
                     case "N-8000EX":
                     case "N-8010EX":

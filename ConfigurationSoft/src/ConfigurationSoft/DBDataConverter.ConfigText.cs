@@ -545,7 +545,6 @@ namespace ConfigurationSoft
         private string GetPaging2(DataRow equipment)
         {
             string data = "[paging]\r\n";
-            // Convert.ToInt32 accepts the Int16 ex_id stored in the row.
             int eqID = Convert.ToInt32(equipment["ex_id"]);
             data += GetPaging(eqID);
             return data;

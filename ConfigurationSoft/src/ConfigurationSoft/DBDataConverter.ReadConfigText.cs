@@ -126,8 +126,6 @@ namespace ConfigurationSoft
                         if (index != -1)
                         {
                             col.Add(s.Substring(0, index));
-                            // index is always less than Length here, so the empty-value branch
-                            // never runs. "KEY=" yields "" through Substring(index + 1).
                             if (index < s.Length)
                                 val.Add(s.Substring(index + 1));
                             else
@@ -300,8 +298,6 @@ namespace ConfigurationSoft
                             }
                             else
                             {
-                                // Both branches do the same thing. The first line without '=',
-                                // "--" lines included, ends collection for this channel.
                                 if (s.StartsWith("--"))
                                 {
                                     ch = 0;

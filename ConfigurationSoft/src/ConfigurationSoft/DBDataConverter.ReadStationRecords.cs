@@ -49,7 +49,6 @@ namespace ConfigurationSoft
                     stination["paging_isip200_2"] = false;
                     stination["mp3_volume"] = -5;
                     stination["mp3_playmode"] = 1;
-                    // 0xff is 255.
                     stination["mp3_playtimes"] = 0xff;
                 }
                 else

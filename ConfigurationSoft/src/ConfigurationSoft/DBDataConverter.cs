@@ -10,7 +10,7 @@ namespace ConfigurationSoft
 {
     public partial class DBDataConverter
     {
-        #region IDersA to byte array
+        #region PI8 records to byte array
 
         /// <summary>
         /// Doubles every single quote so a value can sit inside the quoted literal of a
@@ -62,8 +62,6 @@ namespace ConfigurationSoft
                         (byte)3, (short)r["id"]);
                     ms.Write(byte_array, 0, byte_array.Length);
 
-                    // The ten paging ids go out as fields 8 to 17, one per column, always all ten,
-                    // even when some are unused.
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_AFCONT,
                         (byte)4, (byte)r["ch"]);
                     ms.Write(byte_array, 0, byte_array.Length);
@@ -80,6 +78,8 @@ namespace ConfigurationSoft
                         (byte)7, (bool)r["ext_timer_is_enable_ctrl"]);
                     ms.Write(byte_array, 0, byte_array.Length);
 
+                    // The ten paging ids go out as fields 8 to 17, one per column, always all ten,
+                    // even when some are unused.
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_AFCONT,
                         (byte)8, (short)r["ext_timer_pag_id1"]);
                     ms.Write(byte_array, 0, byte_array.Length);
@@ -154,7 +154,7 @@ namespace ConfigurationSoft
                     ms.WriteByte(0);
                     ms.WriteByte(0); //예비
 
-                    #region !
+                    #region TimeEvent fields
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_TIMEEVENT,
                         (byte)1, r["system_name"].ToString());
                     ms.Write(byte_array, 0, byte_array.Length);
@@ -832,7 +832,7 @@ namespace ConfigurationSoft
         }
         #endregion
 
-        #region IP2to byte array
+        #region IP2 records to byte array
 
         /// <summary>
         /// Builds one DB_CMD_APP_SET_STA_IP2016 record per station channel row of this site from

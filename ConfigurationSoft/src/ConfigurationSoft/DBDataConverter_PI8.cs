@@ -221,7 +221,7 @@ namespace ConfigurationSoft
 
                 DataRow r = data.ElementAt(0);
 
-                //recode typeの書き込み
+                //record typeの書き込み
                 ms.WriteByte(0x01);
                 ms.WriteByte(0x00);
                 ms.WriteByte(0x00);
@@ -301,7 +301,7 @@ namespace ConfigurationSoft
 
                 foreach (DataRow r in data)
                 {
-                    //recode typeの書き込み
+                    //record typeの書き込み
                     ms.WriteByte(0x02);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
@@ -343,7 +343,7 @@ namespace ConfigurationSoft
 
                 foreach (DataRow r in data)
                 {
-                    //recode typeの書き込み
+                    //record typeの書き込み
                     ms.WriteByte(0x03);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
@@ -452,7 +452,7 @@ namespace ConfigurationSoft
 
                 foreach (DataRow r in data)
                 {
-                    //recode typeの書き込み
+                    //record typeの書き込み
                     ms.WriteByte(0x04);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
@@ -559,7 +559,7 @@ namespace ConfigurationSoft
 
                 foreach (DataRow r in data)
                 {
-                    //recode typeの書き込み
+                    //record typeの書き込み
                     ms.WriteByte(0x05);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
@@ -671,7 +671,7 @@ namespace ConfigurationSoft
 
                 foreach (DataRow r in data)
                 {
-                    //recode typeの書き込み
+                    //record typeの書き込み
                     ms.WriteByte(0x06);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
