@@ -52,11 +52,11 @@ namespace ConfigurationSoft {
             // Builds the list "1,2,...,MaxEquipmentSize" with no trailing comma. With
             // MaxEquipmentSize = 3 it is "1,2,3". If MaxEquipmentSize is below 1, the loop does
             // not run and the string stays empty.
-            string macroSize = "";
+            string allEquipmentNos = "";
             for (int i = 1; i <= MaxEquipmentSize; i++) {
-                macroSize += i.ToString();
+                allEquipmentNos += i.ToString();
                 if (i < MaxEquipmentSize) {
-                    macroSize += ",";
+                    allEquipmentNos += ",";
                 }
             }
             #endregion
@@ -111,8 +111,8 @@ namespace ConfigurationSoft {
                 newEq["bgm_input_no8"] = "";
                 // Both columns start with every unit number from 1 to MaxEquipmentSize, so by
                 // default this unit receives multicast from, and can connect to, all the others.
-                newEq["is_receive_multicast"] = macroSize;
-                newEq["is_connectable"] = macroSize;
+                newEq["is_receive_multicast"] = allEquipmentNos;
+                newEq["is_connectable"] = allEquipmentNos;
                 // Rows are added to the DataSet tables one at a time and nothing is rolled back.
                 // If a later step throws, the rows already added stay in their tables.
                 tableEq.Rows.Add(newEq);
@@ -123,14 +123,14 @@ namespace ConfigurationSoft {
                 // Adds one paging-setting row for each pag_no from 1 to MaxEquipmentSize, with
                 // every line, PA and contact flag off. With id 5 the keys run "SYS_005_001",
                 // "SYS_005_002", and so on.
-                for (short pk = 0; pk < DBDataConverter.MaxEquipmentSize; pk++) {
+                for (short pagIndex = 0; pagIndex < DBDataConverter.MaxEquipmentSize; pagIndex++) {
                     DataRow nps = tablePagSetting.NewRow();
                     nps["system_name"] = SystemName;
                     nps["id"] = id;
                     // The loop counter is short and starts at 0, so pag_no and the key suffix are
                     // always counter + 1.
-                    nps["pk"] = newEq["pk"].ToString() + '_' + (pk + 1).ToString("000");
-                    nps["pag_no"] = (short)(pk + 1);
+                    nps["pk"] = newEq["pk"].ToString() + '_' + (pagIndex + 1).ToString("000");
+                    nps["pag_no"] = (short)(pagIndex + 1);
                     nps["line1"] = false;
                     nps["line2"] = false;
                     nps["line3"] = false;
@@ -251,19 +251,19 @@ namespace ConfigurationSoft {
                 // AudioTriggerテーブルを作る。
                 DataTable tableAudioTrigger = DB.AudioTrigger;
 
-                // isLine becomes the default is_enable_pag of every line in the 16-line branch.
-                // The RS models start with paging off; every other model starts with it on.
-                bool isLine = true;
+                // defaultEnablePag becomes the default is_enable_pag of every line in the 16-line
+                // branch. The RS models start with paging off; every other model starts with it on.
+                bool defaultEnablePag = true;
                 switch (equipmentName) {
                     case "N-8000RS":
                     case "N-8010RS":
                     case "N-8400RS":
                         // PBお知らせON
-                        isLine = false;
+                        defaultEnablePag = false;
                         break;
                     default:
                         // PBお知らせOFF
-                        isLine = true;
+                        defaultEnablePag = true;
                         break;
                 }
 
@@ -293,7 +293,7 @@ namespace ConfigurationSoft {
                             newSTA["sta_no"] = (short)-1;
                             newSTA["sta_name"] = "";
                             newSTA["block_gr_no"] = (short)0;
-                            newSTA["is_enable_pag"] = isLine;
+                            newSTA["is_enable_pag"] = defaultEnablePag;
                             newSTA["is_enable_emerg_pag"] = false;
                             newSTA["is_enable_ctrl"] = false;
                             newSTA["is_enable_monitor"] = false;

@@ -43,24 +43,24 @@ namespace ConfigurationSoft
                 condition = "system_name='" + SystemName + "' and " +
                             "sta_id=" + id + " and " +
                             "list_pk=" + rec["pk"];
-                DataRow[] rec2 = DB.PlayFileRelation.Select(condition, "pk");
-                foreach (DataRow rec3 in rec2)
+                DataRow[] relations = DB.PlayFileRelation.Select(condition, "pk");
+                foreach (DataRow relation in relations)
                 {
                     // システム＋端末ＩＤ＋再生ファイル　選択 
                     condition = "system_name='" + SystemName + "' and " +
                                 "sta_id=" + id + " and " +
-                                "pk=" + rec3["file_pk"];
-                    DataRow[] rec4 = DB.PlayFile.Select(condition, "pk");
+                                "pk=" + relation["file_pk"];
+                    DataRow[] files = DB.PlayFile.Select(condition, "pk");
                     // A relation whose file_pk matches no PlayFile row for this system and
                     // terminal is skipped, so a playlist can end with no file lines at all.
-                    if (rec4.Count() > 0)
+                    if (files.Count() > 0)
                     {
-                        DataRow rec5 = rec4.ElementAt(0);
-                        String filepath = rec5["sound_path"].ToString();
+                        DataRow file = files.ElementAt(0);
+                        String filepath = file["sound_path"].ToString();
                         // Only the file name is written, never the folder; "C:\snd\a.mp3" becomes
                         // "a.mp3".
                         str += "file_name=" + ChnToHex(Path.GetFileName(filepath)) + "\r\n";
-                        str += "file_alias=" + ChnToHex(rec5["name"].ToString()) + "\r\n";
+                        str += "file_alias=" + ChnToHex(file["name"].ToString()) + "\r\n";
                     } 
                 }
 

@@ -433,40 +433,40 @@ namespace ConfigurationSoft
                         DataRow[] miRow = DB.AudioMI.Select("system_name = '" + SystemName + "' and id = " + equipment["id"].ToString(), "ch");
                         if (miRow.Count() != 0)
                         {
-                            foreach (DataRow miisam in miRow)
+                            foreach (DataRow audioMiRow in miRow)
                             {
                                 if (index > 0)
                                 {
                                     data += "--\r\n";
                                 }
-                                data = data + "audio_in_id=" + equipment["ex_id"].ToString() + ":" + miisam["ch"].ToString() + "\r\n";
-                                data = data + "audio_in_mode=" + miisam["audio_in_mode"].ToString() + "\r\n";
-                                switch (miisam["audio_in_mode"].ToString())
+                                data = data + "audio_in_id=" + equipment["ex_id"].ToString() + ":" + audioMiRow["ch"].ToString() + "\r\n";
+                                data = data + "audio_in_mode=" + audioMiRow["audio_in_mode"].ToString() + "\r\n";
+                                switch (audioMiRow["audio_in_mode"].ToString())
                                 {
                                     case "TIE_LINE":
                                     case "PBX":
-                                        if ((Int16)miisam["access"] < 0)
+                                        if ((Int16)audioMiRow["access"] < 0)
                                         {
                                             data += "access=NONE\r\n";
                                         }
-                                        else if ((Int16)miisam["access"] < 100)
+                                        else if ((Int16)audioMiRow["access"] < 100)
                                         {
-                                            data = data + "access=" + miisam["access"].ToString() + "\r\n";
+                                            data = data + "access=" + audioMiRow["access"].ToString() + "\r\n";
                                         }
                                         else
                                         {
                                             // The same value with and without the 100 offset can
                                             // give the same digits, e.g. 5 gives "5" and 105 gives
                                             // "05".
-                                            data = data + "access=" + ((Int16)miisam["access"] - 100).ToString("00") + "\r\n";
+                                            data = data + "access=" + ((Int16)audioMiRow["access"] - 100).ToString("00") + "\r\n";
                                         }
-                                        if ((Byte)miisam["block_gr_no"] < 0)
+                                        if ((Byte)audioMiRow["block_gr_no"] < 0)
                                         {
                                             data += "block_gr_no=0\r\n";
                                         }
                                         else
                                         {
-                                            data = data + "block_gr_no=" + miisam["block_gr_no"].ToString() + "\r\n";
+                                            data = data + "block_gr_no=" + audioMiRow["block_gr_no"].ToString() + "\r\n";
                                         }
                                         break;
                                     default:

@@ -72,8 +72,8 @@ namespace ConfigurationSoft
                         // This looks up the current device's own setting row for this paging
                         // number. Without one, the group still gets its id, name and member list,
                         // but no output lines of its own.
-                        DataRow[] tmpDataRow = DB.EquipmentPagSetting.Select("system_name = '" + SystemName + "' and id = " + entry["id"].ToString() + " and pag_no = " + drpag["pag_no"].ToString());
-                        if (tmpDataRow.Count() != 0)
+                        DataRow[] ownPagSettings = DB.EquipmentPagSetting.Select("system_name = '" + SystemName + "' and id = " + entry["id"].ToString() + " and pag_no = " + drpag["pag_no"].ToString());
+                        if (ownPagSettings.Count() != 0)
                         {
                             // What this device may drive depends on its type. MI and AF units
                             // write only pa and contact outputs, and only in their paging mode.
@@ -83,19 +83,19 @@ namespace ConfigurationSoft
                                 case "N-8000MI":
                                     // An MI unit counts as a paging unit if any of its audio rows
                                     // has audio_out_mode PA_PAG, compared without regard to case.
-                                    bool exist_MI = false;
+                                    bool isPagingMI = false;
                                     DataRow[] drAudioMi = DB.AudioMI.Select("system_name = '" + SystemName + "' and id = " + entry["id"].ToString());
                                     foreach (DataRow dr in drAudioMi)
                                     {
                                         if (dr["audio_out_mode"].ToString().ToUpper() == "PA_PAG")
                                         {
-                                            exist_MI = true;
+                                            isPagingMI = true;
                                             break;
                                         }
                                     }
-                                    if (exist_MI)
+                                    if (isPagingMI)
                                     {
-                                        foreach (DataRow dr in tmpDataRow)
+                                        foreach (DataRow dr in ownPagSettings)
                                         {
                                             // Speaker outputs are numbered 1 to 2 and written as
                                             // "ex_id:n". For example, pa2 set on ex_id 5 gives
@@ -129,7 +129,7 @@ namespace ConfigurationSoft
                                     // to case.
                                     if (drAFmode.ElementAt(0)["af_mode"].ToString().ToUpper() == "AUX_INPUT_PAG") // AF
                                     {
-                                        foreach (DataRow dr in tmpDataRow)
+                                        foreach (DataRow dr in ownPagSettings)
                                         {
                                             for (int i = 0; i < 2; i++)
                                             {
@@ -152,7 +152,7 @@ namespace ConfigurationSoft
                                     break;
 
                                 default:
-                                    foreach (DataRow dr in tmpDataRow)
+                                    foreach (DataRow dr in ownPagSettings)
                                     {
                                         // Line outputs 1 to 16 are written as pag_sta. Only
                                         // non-MI, non-AF types reach this loop.
@@ -200,7 +200,7 @@ namespace ConfigurationSoft
                             // appending directly means a device is listed once even if it has
                             // several setting rows, and the list always comes out in ascending
                             // equipment number order.
-                            bool[] includeEquipmentIDs = new bool[MaxEquipmentSize];
+                            bool[] includeEquipmentNos = new bool[MaxEquipmentSize];
                             string configItemName;
                             bool includeEquipment;
                             foreach (DataRow dr in drEquipmentPagingSetting)
@@ -296,12 +296,12 @@ namespace ConfigurationSoft
                                     CommonFunctions commonObj = new CommonFunctions();
                                     // The database id is mapped to an equipment number. Results of
                                     // 0 or less are ignored, so they never index the array.
-                                    Int16 equipmentID = commonObj.IDtoEquipmentNoConverter((Int16)dr["id"], DB.Equipment, SystemName);
-                                    if (equipmentID > 0)
+                                    Int16 equipmentNo = commonObj.IDtoEquipmentNoConverter((Int16)dr["id"], DB.Equipment, SystemName);
+                                    if (equipmentNo > 0)
                                     {
                                         // The equipment number must be at most MaxEquipmentSize,
                                         // or this index is out of range.
-                                        includeEquipmentIDs[equipmentID - 1] = true;
+                                        includeEquipmentNos[equipmentNo - 1] = true;
                                     }
                                 }
                             }
@@ -310,7 +310,7 @@ namespace ConfigurationSoft
                             // flags at indexes 0 and 3 give "pag_x=1" and then "pag_x=4".
                             for (Int16 i = 0; i < MaxEquipmentSize; i++)
                             {
-                                if (includeEquipmentIDs[i])
+                                if (includeEquipmentNos[i])
                                 {
                                     //比對每一筆放送局設定，
                                     //如有 line 或 pa 輸出，則要寫入 Pageid 檔
@@ -346,11 +346,11 @@ namespace ConfigurationSoft
             string result = "";
 
             result += "[function]\r\n";
-            DataRow[] drAuxmi = DB.Station.Select("id = '" + equipment["id"].ToString() + "'");
-            if (drAuxmi.Count() != 0)
+            DataRow[] stationRows = DB.Station.Select("id = '" + equipment["id"].ToString() + "'");
+            if (stationRows.Count() != 0)
             {
-                bool IPfound;
-                foreach (DataRow dr in drAuxmi)
+                bool hasDest;
+                foreach (DataRow dr in stationRows)
                 {
                     // Only a priority of exactly 1 gives HIGH. Every other value, including 0,
                     // gives LOW.
@@ -366,23 +366,23 @@ namespace ConfigurationSoft
 
                     // Each enabled destination adds its own pag_dest line, so up to three can
                     // appear. NONE is written only when none of the three is enabled.
-                    IPfound = false;
+                    hasDest = false;
                     if ((bool)dr["paging_isspeaker"])
                     {
                         result += "pag_dest=SPEAKER\r\n";
-                        IPfound = true;
+                        hasDest = true;
                     }
                     if ((bool)dr["paging_isip200_1"])
                     {
                         result += "pag_dest=IP-200TP-1\r\n";
-                        IPfound = true;
+                        hasDest = true;
                     }
                     if ((bool)dr["paging_isip200_2"])
                     {
                         result += "pag_dest=IP-200TP-2\r\n";
-                        IPfound = true;
+                        hasDest = true;
                     }
-                    if (!IPfound)
+                    if (!hasDest)
                     {
                         result += "pag_dest=NONE\r\n";
                     }
@@ -549,9 +549,9 @@ namespace ConfigurationSoft
 
                     DataRow stItem = dr.ElementAt(0);
                     result += "ch=" + i.ToString() + "\r\n";
-                    byte temp = (byte)stItem["ch_in_sel"];
+                    byte inSel = (byte)stItem["ch_in_sel"];
                     // Values 0 to 4 give a proc line. Any other value writes no proc line.
-                    switch (temp)
+                    switch (inSel)
                     {
                         case 0:
                             result += "proc=NOTHING\r\n";
@@ -635,8 +635,8 @@ namespace ConfigurationSoft
                     else
                     {
                         result += "play_sound_file_mode=ORDER\r\n";
-                        byte temp1 = (byte)stItem["ch_insel2_repeattimes"];
-                        switch (temp1)
+                        byte repeatTimes = (byte)stItem["ch_insel2_repeattimes"];
+                        switch (repeatTimes)
                         {
                             // A stored repeat count of 0 is written as 255. Counts from 1 to 255
                             // are written as they are.
@@ -644,7 +644,7 @@ namespace ConfigurationSoft
                                 result += "play_sound_file_repeat=255\r\n";
                                 break;
                             default:
-                                result += "play_sound_file_repeat=" + temp1 + "\r\n";
+                                result += "play_sound_file_repeat=" + repeatTimes + "\r\n";
                                 break;
                         }
                     }
@@ -743,8 +743,8 @@ namespace ConfigurationSoft
 
                     DataRow stItem = dr.ElementAt(0);
                     result += "ch=" + i.ToString() + "\r\n";
-                    byte temp = (byte)stItem["ch_in_sel"];
-                    switch (temp)
+                    byte inSel = (byte)stItem["ch_in_sel"];
+                    switch (inSel)
                     {
                         case 0:
                             result += "proc=NOTHING\r\n";
@@ -824,14 +824,14 @@ namespace ConfigurationSoft
                     else
                     {
                         result += "play_sound_file_mode=ORDER\r\n";
-                        byte temp1 = (byte)stItem["ch_insel2_repeattimes"];
-                        switch (temp1)
+                        byte repeatTimes = (byte)stItem["ch_insel2_repeattimes"];
+                        switch (repeatTimes)
                         {
                             case 0:
                                 result += "play_sound_file_repeat=255\r\n";
                                 break;
                             default:
-                                result += "play_sound_file_repeat=" + temp1 + "\r\n";
+                                result += "play_sound_file_repeat=" + repeatTimes + "\r\n";
                                 break;
                         }
                     }

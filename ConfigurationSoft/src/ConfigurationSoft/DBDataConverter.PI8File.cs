@@ -262,10 +262,10 @@ namespace ConfigurationSoft
         /// <summary>
         /// バイトデータをfileのByte形式で返す
         /// </summary>
-        /// <param name="value1">データ種別</param>
-        /// <param name="value2">項目番号</param>
-        /// <param name="value3">変更内容</param>
-        private byte[] GetByteData(byte value1, byte value2, string value3)
+        /// <param name="kind">データ種別</param>
+        /// <param name="item">項目番号</param>
+        /// <param name="value">変更内容</param>
+        private byte[] GetByteData(byte kind, byte item, string value)
         {
             // Encodes one string field as kind, item, a two-byte big-endian byte count, then the
             // bytes.
@@ -273,26 +273,26 @@ namespace ConfigurationSoft
             byte[] tempLength = new byte[2];
 
             MemoryStream writer = new MemoryStream();
-            writer.WriteByte(value1);
-            writer.WriteByte(value2);
+            writer.WriteByte(kind);
+            writer.WriteByte(item);
 
-            if (value3 != null)
+            if (value != null)
             {
                 // Kinds 201 to 205 are written as UTF-8 and all other kinds as Shift_JIS. The
                 // readers decode each kind with the same rule, so changing one side breaks round
                 // trips.
-                switch (value1)
+                switch (kind)
                 {
                     case 201:
                     case 202:
                     case 203:
                     case 204:
                     case 205:
-                        tempValue = Encoding.UTF8.GetBytes(value3);
+                        tempValue = Encoding.UTF8.GetBytes(value);
                         break;
 
                     default:
-                        tempValue = Encoding.GetEncoding("Shift_JIS").GetBytes(value3);
+                        tempValue = Encoding.GetEncoding("Shift_JIS").GetBytes(value);
                         break;
                 }
 
@@ -326,17 +326,17 @@ namespace ConfigurationSoft
         /// <summary>
         /// バイトデータをfileのByte形式で返す
         /// </summary>
-        /// <param name="value1">データ種別</param>
-        /// <param name="value2">項目番号</param>
-        /// <param name="value3">変更内容</param>
-        private byte[] GetByteData(byte value1, byte value2, int value3)
+        /// <param name="kind">データ種別</param>
+        /// <param name="item">項目番号</param>
+        /// <param name="value">変更内容</param>
+        private byte[] GetByteData(byte kind, byte item, int value)
         {
             byte[] tempValue = null;
             byte[] tempLength = new byte[2];
 
             MemoryStream writer = new MemoryStream();
-            writer.WriteByte(value1);
-            writer.WriteByte(value2);
+            writer.WriteByte(kind);
+            writer.WriteByte(item);
 
             // An int field always declares a length of 4. The payload is BitConverter output in
             // the machine's byte order.
@@ -346,7 +346,7 @@ namespace ConfigurationSoft
             writer.WriteByte(tempLength[0]);
             writer.WriteByte(tempLength[1]);
 
-            tempValue = BitConverter.GetBytes(value3);
+            tempValue = BitConverter.GetBytes(value);
             writer.Write(tempValue, 0, tempValue.Length);
 
             tempValue = null;
@@ -361,17 +361,17 @@ namespace ConfigurationSoft
         /// <summary>
         /// バイトデータをfileのByte形式で返す
         /// </summary>
-        /// <param name="value1">データ種別</param>
-        /// <param name="value2">項目番号</param>
-        /// <param name="value3">変更内容</param>
-        private byte[] GetByteData(byte value1, byte value2, byte value3)
+        /// <param name="kind">データ種別</param>
+        /// <param name="item">項目番号</param>
+        /// <param name="value">変更内容</param>
+        private byte[] GetByteData(byte kind, byte item, byte value)
         {
             byte[] tempValue = null;
             byte[] tempLength = new byte[2];
 
             MemoryStream writer = new MemoryStream();
-            writer.WriteByte(value1);
-            writer.WriteByte(value2);
+            writer.WriteByte(kind);
+            writer.WriteByte(item);
 
             // A byte field declares a length of 1. Only the first byte of the short conversion is
             // written, which is the value itself on little-endian machines.
@@ -381,7 +381,7 @@ namespace ConfigurationSoft
             writer.WriteByte(tempLength[0]);
             writer.WriteByte(tempLength[1]);
 
-            tempValue = BitConverter.GetBytes((short)value3);
+            tempValue = BitConverter.GetBytes((short)value);
 
             writer.Write(tempValue, 0, 1);
 
@@ -396,17 +396,17 @@ namespace ConfigurationSoft
         /// <summary>
         /// バイトデータをfileのByte形式で返す
         /// </summary>
-        /// <param name="value1">データ種別</param>
-        /// <param name="value2">項目番号</param>
-        /// <param name="value3">変更内容</param>
-        private byte[] GetByteData(byte value1, byte value2, short value3)
+        /// <param name="kind">データ種別</param>
+        /// <param name="item">項目番号</param>
+        /// <param name="value">変更内容</param>
+        private byte[] GetByteData(byte kind, byte item, short value)
         {
             byte[] tempValue = null;
             byte[] tempLength = new byte[2];
 
             MemoryStream writer = new MemoryStream();
-            writer.WriteByte(value1);
-            writer.WriteByte(value2);
+            writer.WriteByte(kind);
+            writer.WriteByte(item);
 
             // A short field declares a length of 2, written through BitConverter.
             tempLength[0] = 0;
@@ -415,7 +415,7 @@ namespace ConfigurationSoft
             writer.WriteByte(tempLength[0]);
             writer.WriteByte(tempLength[1]);
 
-            tempValue = BitConverter.GetBytes(value3);
+            tempValue = BitConverter.GetBytes(value);
 
             writer.Write(tempValue, 0, tempValue.Length);
 
@@ -430,17 +430,17 @@ namespace ConfigurationSoft
         /// <summary>
         /// バイトデータをfileのByte形式で返す
         /// </summary>
-        /// <param name="value1">データ種別</param>
-        /// <param name="value2">項目番号</param>
-        /// <param name="value3">変更内容</param>
-        private byte[] GetByteData(byte value1, byte value2, bool value3)
+        /// <param name="kind">データ種別</param>
+        /// <param name="item">項目番号</param>
+        /// <param name="value">変更内容</param>
+        private byte[] GetByteData(byte kind, byte item, bool value)
         {
             byte[] tempValue = null;
             byte[] tempLength = new byte[2];
 
             MemoryStream writer = new MemoryStream();
-            writer.WriteByte(value1);
-            writer.WriteByte(value2);
+            writer.WriteByte(kind);
+            writer.WriteByte(item);
 
             // A bool field declares a length of 1. BitConverter gives one byte, 1 for true and 0
             // for false, which is what ToBoolean expects when reading.
@@ -450,7 +450,7 @@ namespace ConfigurationSoft
             writer.WriteByte(tempLength[0]);
             writer.WriteByte(tempLength[1]);
 
-            tempValue = BitConverter.GetBytes(value3);
+            tempValue = BitConverter.GetBytes(value);
 
             writer.Write(tempValue, 0, tempValue.Length);
 
@@ -470,11 +470,11 @@ namespace ConfigurationSoft
             try
             {
 
-                // Only an .ip2 extension, matched without regard to case, sets the flag. Every
+                // Only an .ip2 extension, matched without regard to case, sets isIp2. Every
                 // other extension is written as the other format.
-                bool flag = (string.Compare(Path.GetExtension(fileName), ".ip2", true) == 0);
+                bool isIp2 = (string.Compare(Path.GetExtension(fileName), ".ip2", true) == 0);
 
-                byte[] readByte = GetPI8AndIP2File(flag);
+                byte[] readByte = GetPI8AndIP2File(isIp2);
                 // An empty result writes no file and returns false. Any exception, including a
                 // null result, also returns false.
                 if (readByte.Length > 0)
@@ -521,7 +521,7 @@ namespace ConfigurationSoft
                 // point, they stay empty.
                 DB.Clear();
 
-                byte[] readB = new byte[0x1000];
+                byte[] buffer = new byte[0x1000];
                 int readSize = 0;
 
                 MemoryStream readData = new MemoryStream();
@@ -530,14 +530,14 @@ namespace ConfigurationSoft
                 // to rewind for its second pass.
                 while (true)
                 {
-                    readSize = reader.Read(readB, 0, readB.Length);
+                    readSize = reader.Read(buffer, 0, buffer.Length);
 
                     if (readSize == 0)
                     {
                         break;
                     }
 
-                    readData.Write(readB, 0, readSize);
+                    readData.Write(buffer, 0, readSize);
                 }
 
                 reader.Close();
@@ -577,7 +577,7 @@ namespace ConfigurationSoft
                 // returns an empty string and leaves the tables alone.
                 if (readPI8Header.MajorVersion != 0)
                 {
-                    bool isIP2Data = false;
+                    bool shouldLoad = false;
                     // This marks where the first field starts, just after the header. The load
                     // pass rewinds to it, because the scan pass has already read past fields.
                     long position = readData.Position;
@@ -589,44 +589,44 @@ namespace ConfigurationSoft
                         // Scan pass. Each field is read as kind byte, item byte, two length bytes,
                         // then the payload. Fields other than kind 1 / item 1 are skipped by their
                         // length, so this loop stops at the first system-name field it meets.
-                        byte tempValue1 = (byte)readData.ReadByte();
-                        byte tempValue2 = (byte)readData.ReadByte();
+                        byte kind = (byte)readData.ReadByte();
+                        byte item = (byte)readData.ReadByte();
                         tempLength[0] = (byte)readData.ReadByte();
                         tempLength[1] = (byte)readData.ReadByte();
 
                         // Length is two bytes, high byte first. Example: 0x01,0x2C gives 1*256+44
                         // = 300. The cast to short means lengths of 0x8000 and above come out
                         // negative.
-                        short lenghtData = (short)(tempLength[0] * 256 + tempLength[1]);
+                        short dataLength = (short)(tempLength[0] * 256 + tempLength[1]);
 
                         // Kind 1, item 1 holds the system name in Shift_JIS. It becomes the return
                         // value and decides whether the file is loaded at all.
-                        if (tempValue1 == 1 && tempValue2 == 1)
+                        if (kind == 1 && item == 1)
                         {
 
-                            byte[] tempValue = new byte[lenghtData];
-                            _ = readData.Read(tempValue, 0, lenghtData);
+                            byte[] tempValue = new byte[dataLength];
+                            _ = readData.Read(tempValue, 0, dataLength);
                             rtnData = Encoding.GetEncoding("Shift_JIS").GetString(tempValue);
-                            isIP2Data = true;
+                            shouldLoad = true;
 
 
                             DataRow[] sys = DB.SystemInfo.Select();
 
                             // With an empty SystemInfo table the name check is skipped and
-                            // isIP2Data stays true, so the whole file is loaded.
+                            // shouldLoad stays true, so the whole file is loaded.
                             if (sys.Count() == 0)
                             {
                                 break;
                             }
 
 
-                            // If the name matches a row already in SystemInfo, isIP2Data goes back
+                            // If the name matches a row already in SystemInfo, shouldLoad goes back
                             // to false and nothing is loaded. The name is still returned.
                             foreach (DataRow data in sys)
                             {
                                 if (data["system_name"].ToString() == rtnData)
                                 {
-                                    isIP2Data = false;
+                                    shouldLoad = false;
                                     break;
                                 }
                             }
@@ -635,12 +635,12 @@ namespace ConfigurationSoft
                         }
                         else
                         {
-                            readData.Position += lenghtData;
+                            readData.Position += dataLength;
                         }
 
                     }
 
-                    if (isIP2Data)
+                    if (shouldLoad)
                     {
 
                         // Load pass. Fields are grouped by their kind byte. When the kind changes,
@@ -652,185 +652,185 @@ namespace ConfigurationSoft
                         // start a group, not end an empty one.
                         byte setKind = (byte)readData.ReadByte();
                         readData.Position -= 1;
-                        List<byte> dataModel = new List<byte>();
-                        List<byte[]> readData2 = new List<byte[]>();
+                        List<byte> itemNumbers = new List<byte>();
+                        List<byte[]> payloads = new List<byte[]>();
 
                         while (readData.Position < readData.Length)
                         {
-                            byte tempValue1 = (byte)readData.ReadByte();
+                            byte kind = (byte)readData.ReadByte();
                             // A group is closed only when the kind changes. If a kind shows up
                             // again after another kind, the later run is sent to the setter as a
                             // separate group. Kinds with no case here are dropped without error.
-                            if (tempValue1 != setKind)
+                            if (kind != setKind)
                             {
                                 switch (setKind)
                                 {
                                     case 1:
-                                        SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 2:
-                                        SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 3:
-                                        SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 4:
-                                        SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 10:
-                                        SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 11:
-                                        SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 13:
-                                        SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 18:
-                                        SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 14:
-                                        SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 15:
-                                        SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 5:
-                                        SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 8:
-                                        SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 6:
-                                        SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 7:
-                                        SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 17:
-                                        SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 9:
-                                        SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 12:
-                                        SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 16:
-                                        SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 201:
-                                        SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 202:
-                                        SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 203:
-                                        SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 204:
-                                        SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     case 205:
-                                        SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                        SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     default:
                                         break;
 
                                 }
-                                setKind = tempValue1;
-                                dataModel.Clear();
-                                readData2.Clear();
+                                setKind = kind;
+                                itemNumbers.Clear();
+                                payloads.Clear();
                             }
 
                             // Only the item byte and the payload are kept per field. The kind byte
                             // is implied by the group.
-                            tempValue1 = (byte)readData.ReadByte();
+                            byte item = (byte)readData.ReadByte();
                             tempLength[0] = (byte)readData.ReadByte();
                             tempLength[1] = (byte)readData.ReadByte();
 
-                            short lenghtData = (short)(tempLength[0] * 256 + tempLength[1]);
+                            short dataLength = (short)(tempLength[0] * 256 + tempLength[1]);
 
-                            byte[] tempValue = new byte[lenghtData];
-                            _ = readData.Read(tempValue, 0, lenghtData);
-                            dataModel.Add(tempValue1);
-                            readData2.Add(tempValue);
+                            byte[] tempValue = new byte[dataLength];
+                            _ = readData.Read(tempValue, 0, dataLength);
+                            itemNumbers.Add(item);
+                            payloads.Add(tempValue);
                         }
 
                         // The last group never meets a kind change inside the loop, so it is
                         // flushed here. If no field was read at all, nothing is flushed.
-                        if (dataModel.Count > 0)
+                        if (itemNumbers.Count > 0)
                         {
                             switch (setKind)
                             {
                                 case 1:
-                                    SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 2:
-                                    SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 3:
-                                    SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 4:
-                                    SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 10:
-                                    SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 11:
-                                    SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 13:
-                                    SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 18:
-                                    SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 14:
-                                    SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 15:
-                                    SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 5:
-                                    SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 8:
-                                    SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 6:
-                                    SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 7:
-                                    SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 17:
-                                    SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 9:
-                                    SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 12:
-                                    SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 16:
-                                    SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 201:
-                                    SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 202:
-                                    SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 203:
-                                    SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 204:
-                                    SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                                 case 205:
-                                    SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, dataModel, readData2);
+                                    SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                             }
                         }

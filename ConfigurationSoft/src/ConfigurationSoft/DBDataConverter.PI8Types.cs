@@ -700,11 +700,11 @@ namespace ConfigurationSoft
                 header = new Mp3FileHeader();
                 // A DBNull value in sound_path gives an empty string here, so File.Exists is false
                 // and the header keeps its defaults.
-                string selePath = dr["sound_path"].ToString();
-                if(File.Exists(selePath))
+                string soundPath = dr["sound_path"].ToString();
+                if(File.Exists(soundPath))
                 {
-                    string fileName = Path.GetFileName(selePath);
-                    byte[] dataAry = File.ReadAllBytes(selePath);
+                    string fileName = Path.GetFileName(soundPath);
+                    byte[] dataAry = File.ReadAllBytes(soundPath);
                     // This cast to uint is valid because a byte array length is never negative.
                     header.size = (uint)dataAry.Length;
                     // The stored name is the hex form of the file name, re-encoded with the system
@@ -734,11 +734,11 @@ namespace ConfigurationSoft
             try
             {
                 Mp3FileHeader header = new Mp3FileHeader();
-                string selePath = dr["sound_path"].ToString();
-                if(File.Exists(selePath))
+                string soundPath = dr["sound_path"].ToString();
+                if(File.Exists(soundPath))
                 {
-                    string fileName = Path.GetFileName(selePath);
-                    byte[] dataAry = File.ReadAllBytes(selePath);
+                    string fileName = Path.GetFileName(soundPath);
+                    byte[] dataAry = File.ReadAllBytes(soundPath);
                     header.size = (uint)dataAry.Length;
                     // GetHeader copies name into a 288-byte array at offset 24, so a hex name
                     // longer than 256 bytes makes the copy throw. The exception is caught below

@@ -66,13 +66,13 @@ namespace ConfigurationSoft
                 // The name field is decoded with the machine's default ANSI code page, trailing
                 // NUL padding is removed, and the hex form that GetAllPlayFileData sends is turned
                 // back into the file name. For example, "61.mp3" followed by NULs becomes "a.mp3".
-                string temp = Encoding.Default.GetString(header.name);
-                temp = HexToChn(temp.TrimEnd(new char[]{ '\0' }));
+                string fileName = Encoding.Default.GetString(header.name);
+                fileName = HexToChn(fileName.TrimEnd(new char[]{ '\0' }));
                 // The station folder, fully resolved, always ends in exactly one separator.
                 // Without it, a sibling such as "...\12x" would pass a prefix test against
                 // "...\12".
                 string playfolder = Path.GetFullPath(playpath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                playpath = playpath + "\\"+ temp;
+                playpath = playpath + "\\"+ fileName;
                 // A name with ".." segments or a rooted path resolves outside the station folder.
                 // Such a file is refused, not written.
                 if (!Path.GetFullPath(playpath).StartsWith(playfolder, StringComparison.OrdinalIgnoreCase))
@@ -153,14 +153,14 @@ namespace ConfigurationSoft
                     {
                         case "play_sound_file_priority":
                         case "PLAY_SOUND_FILE_PRIORITY":
-                            int tt = 1;
+                            int priority = 1;
                             // Any value other than LOW, including a missing one, gives priority 1.
                             // LOW gives 2.
                             if (string.Compare(val[index1], "LOW", true) == 0)
                             {
-                                tt = 2;
+                                priority = 2;
                             }
-                            drs["priority"] = tt;
+                            drs["priority"] = priority;
                             break;
                         case "cnv_dest":
                         case "CNV_DEST":
@@ -250,8 +250,8 @@ namespace ConfigurationSoft
             }
         }
         /// <summary>
-        /// Channels 1 and 2 are each written to their own StationIP2015ST row, keyed by ch_no. ch
-        /// counts progress through the text: 0 means before the section, 1 means inside
+        /// Channels 1 and 2 are each written to their own StationIP2015ST row, keyed by ch_no.
+        /// parseState counts progress through the text: 0 means before the section, 1 means inside
         /// [CONTACT_OUT], and 2 means after the matching "CH=n" line, when key lines are collected.
         /// </summary>
         private void SetContactout_cfg(ObservableCollection<string> data, short id)
@@ -260,7 +260,7 @@ namespace ConfigurationSoft
             ObservableCollection<string> val = new ObservableCollection<string>();
             for (int j = 1; j <= 2; j++)
             {
-                int ch = 0;
+                int parseState = 0;
                 col.Clear();
                 val.Clear();
                 // When there is no row for this channel, that channel is skipped. The other
@@ -271,21 +271,21 @@ namespace ConfigurationSoft
                     DataRow drs = dr.ElementAt(0);
                     foreach (string s in data)
                     {
-                        // Each [CONTACT_OUT] tag raises ch. If a second tag appears before CH=n
-                        // has been seen, ch goes to 2, and lines that follow are read as if they
-                        // belonged to this channel.
+                        // Each [CONTACT_OUT] tag raises parseState. If a second tag appears before
+                        // CH=n has been seen, parseState goes to 2, and lines that follow are read as
+                        // if they belonged to this channel.
                         if (s.StartsWith("[CONTACT_OUT]"))
                         {
-                            ch++;
+                            parseState++;
                             continue;
                         }
                         // StartsWith means "CH=1" would also match "CH=10".
-                        if (ch == 1 && s.StartsWith("CH=" + j.ToString()))
+                        if (parseState == 1 && s.StartsWith("CH=" + j.ToString()))
                         {
-                            ch++;
+                            parseState++;
                             continue;
                         }
-                        if (ch == 2)
+                        if (parseState == 2)
                         {
                             int index = s.IndexOf("=");
                             if (index != -1)
@@ -300,10 +300,10 @@ namespace ConfigurationSoft
                             {
                                 if (s.StartsWith("--"))
                                 {
-                                    ch = 0;
+                                    parseState = 0;
                                     break;
                                 }
-                                ch = 0;
+                                parseState = 0;
                                 break;
                             }
                         }
@@ -320,39 +320,39 @@ namespace ConfigurationSoft
                             case "event":
                             case "EVENT":
                                 // An EVENT value not in the list gives 0, the same as NOTHING.
-                                byte xx=0;
+                                byte outSel=0;
                                 switch (val[index1])
                                 {
                                     case "nothing":
                                     case "NOTHING":
-                                        xx = 0;
+                                        outSel = 0;
                                         break;
                                     case "ds_calling":
                                     case "DS_CALLING":
-                                        xx = 1;
+                                        outSel = 1;
                                         break;
                                     case "ds_convers":
                                     case "DS_CONVERS":
-                                        xx = 2;
+                                        outSel = 2;
                                         break;
                                     case "ds_busy":
                                     case "DS_BUSY":
-                                        xx = 3;
+                                        outSel = 3;
                                         break;
                                     case "play_internal_sound_file":
                                     case "PLAY_INTERNAL_SOUND_FILE":
-                                        xx = 4;
+                                        outSel = 4;
                                         break;
                                     case "paging":
                                     case "PAGING":
-                                        xx = 5;
+                                        outSel = 5;
                                         break;
                                     case "error":
                                     case "ERROR":
-                                        xx = 6;
+                                        outSel = 6;
                                         break;
                                 }
-                                drs["ch_out_sel"] = xx;
+                                drs["ch_out_sel"] = outSel;
                                 break;
                             case "door_remote_control":
                             case "DOOR_REMOTE_CONTROL":
@@ -400,7 +400,7 @@ namespace ConfigurationSoft
             ObservableCollection<string> val = new ObservableCollection<string>();
             for (int j = 1; j <= 2; j++)
             {
-                int ch = 0;
+                int parseState = 0;
                 col.Clear();
                 val.Clear();
                 DataRow[] dr = DB.StationIP2015ST.Select("system_name = '" + SystemName.Replace("'", "''") + "' and id = " + id.ToString()+" and ch_no = "+j.ToString());
@@ -411,15 +411,15 @@ namespace ConfigurationSoft
                     {
                         if (s.StartsWith("[CONTACT_IN]"))
                         {
-                            ch++;
+                            parseState++;
                             continue;
                         }
-                        if (ch == 1 && s.StartsWith("CH=" + j.ToString()))
+                        if (parseState == 1 && s.StartsWith("CH=" + j.ToString()))
                         {
-                            ch++;
+                            parseState++;
                             continue;
                         }
-                        if (ch == 2)
+                        if (parseState == 2)
                         {
                             int index = s.IndexOf("=");
                             if (index != -1)
@@ -434,10 +434,10 @@ namespace ConfigurationSoft
                             {
                                 if (s.StartsWith("--"))
                                 {
-                                    ch = 0;
+                                    parseState = 0;
                                     break;
                                 }
-                                ch = 0;
+                                parseState = 0;
                                 break;
                             }
                         }
@@ -755,7 +755,7 @@ namespace ConfigurationSoft
         private int GetPlayFileidByFileInfo(string filealias, string filename,string filememo ,short sta_id)
         {
             int retval = -1;
-            bool isoringinal = false;
+            bool found = false;
             DataRow[] pfdrs = DB.PlayFile.Select("system_name = '" + SystemName.Replace("'", "''") + "' and sta_id = " + sta_id.ToString());
             if (pfdrs.Count() > 0)
             {
@@ -768,13 +768,13 @@ namespace ConfigurationSoft
                     if (string.Compare(System.IO.Path.GetFileName(oldfilename), filename,true) == 0 && string.Compare(_pfdr["name"].ToString(), filealias,true) == 0)
                     {
                         retval = Convert.ToInt32(_pfdr["pk"]);
-                        isoringinal = true;
+                        found = true;
                         break;
                     }
                 }
             }
 
-            if (!isoringinal)
+            if (!found)
             {
                 DataRow pfdr = DB.PlayFile.NewRow();
                 pfdr["sta_id"] = sta_id;
@@ -794,17 +794,17 @@ namespace ConfigurationSoft
         /// </summary>
         private void SetFilelist_cfg(ObservableCollection<string> data, short staid)
         {
-            bool isFunction = false;
+            bool inFilelist = false;
             ObservableCollection<string> col = new ObservableCollection<string>();
             ObservableCollection<string> val = new ObservableCollection<string>();
             foreach (string s in data)
             {
                 if (s.StartsWith("[filelist]"))
                 {
-                    isFunction = true;
+                    inFilelist = true;
                     continue;
                 }
-                if (isFunction)
+                if (inFilelist)
                 {
                     int index = s.IndexOf("=");
                     if (index != -1)
@@ -819,7 +819,7 @@ namespace ConfigurationSoft
                     {
                         if (!s.StartsWith("--"))
                         {
-                            isFunction = false;
+                            inFilelist = false;
                             break;
                         }
                     }
@@ -877,17 +877,17 @@ namespace ConfigurationSoft
         /// </summary>
         private void SetPlaylist_cfg(ObservableCollection<string> data, short staid)
         {
-            bool isFunction = false;
+            bool inPlaylist = false;
             ObservableCollection<string> col = new ObservableCollection<string>();
             ObservableCollection<string> val = new ObservableCollection<string>();
             foreach (string s in data)
             {
                 if (s.StartsWith("[playlist]"))
                 {
-                    isFunction = true;
+                    inPlaylist = true;
                     continue;
                 }
-                if (isFunction)
+                if (inPlaylist)
                 {
                     int index = s.IndexOf("=");
                     if (index != -1)
@@ -902,7 +902,7 @@ namespace ConfigurationSoft
                     {
                         if (!s.StartsWith("--"))
                         {
-                            isFunction = false;
+                            inPlaylist = false;
                             break;
                         }
                     }
@@ -931,41 +931,41 @@ namespace ConfigurationSoft
             string file_alias = "";
             string file_name = "";
 
-            DataRow col1 = null;
-            foreach (string colxx in col)
+            DataRow listRow = null;
+            foreach (string key in col)
             {
-                if (string.Compare(colxx, "list_no",true) == 0)
+                if (string.Compare(key, "list_no",true) == 0)
                 {
                     // list_no and list_name are never cleared. Once both are set, later lists
                     // simply overwrite them.
                     list_no = val[index1];
                 }
-                else if (string.Compare(colxx, "list_name",true) == 0)
+                else if (string.Compare(key, "list_name",true) == 0)
                 {
                     list_name = HexToChn(val[index1].ToString());
                 }
-                else if (!string.IsNullOrEmpty(list_no) && !string.IsNullOrEmpty(list_name) && string.Compare(colxx, "list_mem", true) == 0)
+                else if (!string.IsNullOrEmpty(list_no) && !string.IsNullOrEmpty(list_name) && string.Compare(key, "list_mem", true) == 0)
                 {
                     list_mem = HexToChn(val[index1]);
 
-                    col1 = DB.PlayFileList.NewRow();
+                    listRow = DB.PlayFileList.NewRow();
                     // A non-numeric list_no throws out of SetMP3Data, after the old rows have
                     // already been removed.
-                    col1["no"] = Convert.ToInt32(list_no);
-                    col1["sta_id"] = staid;
-                    col1["system_name"] = SystemName; 
-                    col1["name"] = list_name;
-                    col1["memo"] = list_mem;
-                    DB.PlayFileList.Rows.Add(col1);
+                    listRow["no"] = Convert.ToInt32(list_no);
+                    listRow["sta_id"] = staid;
+                    listRow["system_name"] = SystemName; 
+                    listRow["name"] = list_name;
+                    listRow["memo"] = list_mem;
+                    DB.PlayFileList.Rows.Add(listRow);
 
                 }
                 else if (!string.IsNullOrEmpty(list_no) && !string.IsNullOrEmpty(list_name))
                 {
-                    if (string.Compare(colxx, "file_name",true) == 0)
+                    if (string.Compare(key, "file_name",true) == 0)
                     {
                         file_name = HexToChn(val[index1].ToString());
                     }
-                    else if (string.Compare(colxx, "file_alias",true) == 0)
+                    else if (string.Compare(key, "file_alias",true) == 0)
                     {
                         file_alias = HexToChn(val[index1].ToString());
                     }
@@ -977,9 +977,9 @@ namespace ConfigurationSoft
                         // This can add a PlayFile row with an empty memo when the file was not in
                         // [filelist].
                         int fileid = GetPlayFileidByFileInfo(file_alias, file_name, "", staid);
-                        // col1 is still null if file lines come before any list_mem line, and then
-                        // this line throws.
-                        int listid = Convert.ToInt32(col1["pk"]);
+                        // listRow is still null if file lines come before any list_mem line, and
+                        // then this line throws.
+                        int listid = Convert.ToInt32(listRow["pk"]);
                         DataRow dr1 = DB.PlayFileRelation.NewRow();
                         dr1["sta_id"] = staid;
                         dr1["system_name"] = SystemName;

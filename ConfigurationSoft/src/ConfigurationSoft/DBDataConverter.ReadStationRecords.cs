@@ -15,41 +15,41 @@ namespace ConfigurationSoft
         /// </summary>
         private void SetStation_pi8(byte majorVersion, byte minorVersion, List<byte> obj, List<byte[]> data)
         {
-            DataRow stination = DB.Station.NewRow();
+            DataRow station = DB.Station.NewRow();
             for (int i = 0; i < obj.Count; i++)
             {
                 // A tag 0 after the first entry closes the record built so far. The first record
                 // has no earlier row, so it is only started and never added here.
                 if (obj[i] == (byte)0 && i > 0)
                 {
-                    DB.Station.Rows.Add(stination);
-                    stination = DB.Station.NewRow();
+                    DB.Station.Rows.Add(station);
+                    station = DB.Station.NewRow();
                 }   
                 // This is deliberately not an else branch. Every record start, including the first
                 // one, gets these defaults before its tagged fields are read. A later tag can
                 // overwrite a default, and any default without a matching tag stays in the row.
                 if (obj[i] == (byte)0)
                 {
-                    stination["mpag_priority_order"] = "FIRST_ORDER";
-                    stination["is_enable_internal_eout"] = false;
-                    stination["mpag_direction"] = "SEND";
-                    stination["internal_eout_mode"] = "BUSY";
-                    stination["is_enable_invalid_mpag"] = false;
-                    stination["invalid_mpag_start_time"] = "00:00";
-                    stination["invalid_mpag_stop_time"] = "00:00";
-                    stination["sp_talking"] = true;
-                    stination["sp_paging"] = true;
-                    stination["ein_dial"] = "";
-                    stination["second_call_level"] =1;
-                    stination["priority"] = (byte)1;
-                    stination["is_IP2015ST"] = false;
-                    stination["ip200_no"] = (byte)1;
-                    stination["paging_isspeaker"] = false;
-                    stination["paging_isip200_1"] = false;
-                    stination["paging_isip200_2"] = false;
-                    stination["mp3_volume"] = -5;
-                    stination["mp3_playmode"] = 1;
-                    stination["mp3_playtimes"] = 0xff;
+                    station["mpag_priority_order"] = "FIRST_ORDER";
+                    station["is_enable_internal_eout"] = false;
+                    station["mpag_direction"] = "SEND";
+                    station["internal_eout_mode"] = "BUSY";
+                    station["is_enable_invalid_mpag"] = false;
+                    station["invalid_mpag_start_time"] = "00:00";
+                    station["invalid_mpag_stop_time"] = "00:00";
+                    station["sp_talking"] = true;
+                    station["sp_paging"] = true;
+                    station["ein_dial"] = "";
+                    station["second_call_level"] =1;
+                    station["priority"] = (byte)1;
+                    station["is_IP2015ST"] = false;
+                    station["ip200_no"] = (byte)1;
+                    station["paging_isspeaker"] = false;
+                    station["paging_isip200_1"] = false;
+                    station["paging_isip200_2"] = false;
+                    station["mp3_volume"] = -5;
+                    station["mp3_playmode"] = 1;
+                    station["mp3_playtimes"] = 0xff;
                 }
                 else
                 {
@@ -60,73 +60,73 @@ namespace ConfigurationSoft
                     switch (obj[i])
                     {
                         case (byte)1:
-                            stination["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
+                            station["system_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)2:
-                            stination["pk"] = Encoding.UTF8.GetString(data[i]);
+                            station["pk"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)3:
-                            stination["id"] = BitConverter.ToInt16(data[i], 0);
+                            station["id"] = BitConverter.ToInt16(data[i], 0);
                             break;
                         case (byte)4:
-                            stination["line_no"] = data[i].ElementAt(0);
+                            station["line_no"] = data[i].ElementAt(0);
                             break;
                         case (byte)5:
-                            stination["sta_type"] = Encoding.UTF8.GetString(data[i]);
+                            station["sta_type"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)6:
-                            stination["sta_no"] = BitConverter.ToInt32(data[i], 0);
+                            station["sta_no"] = BitConverter.ToInt32(data[i], 0);
                             break;
                         case (byte)7:
                             // Station names are decoded as Shift_JIS, like system_name, while the
                             // other text fields are decoded as UTF-8. Changing the encoding would
                             // garble stored names.
-                            stination["sta_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
+                            station["sta_name"] = Encoding.GetEncoding("Shift_JIS").GetString(data[i]);
                             break;
                         case (byte)8:
-                            stination["block_gr_no"] = data[i].ElementAt(0);
+                            station["block_gr_no"] = data[i].ElementAt(0);
                             break;
                         case (byte)9:
-                            stination["is_enable_pag"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_pag"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)10:
-                            stination["is_enable_emerg_pag"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_emerg_pag"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)11:
-                            stination["is_enable_ctrl"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_ctrl"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)12:
-                            stination["is_enable_monitor"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_monitor"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)13:
-                            stination["door_sta_timer"] = BitConverter.ToBoolean(data[i], 0);
+                            station["door_sta_timer"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)14:
-                            stination["is_enable_emerg_call"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_emerg_call"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)15:
-                            stination["is_trigger_setting"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_trigger_setting"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)16:
-                            stination["receipt_mode"] = BitConverter.ToBoolean(data[i], 0);
+                            station["receipt_mode"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)17:
-                            stination["auto_callsig"] = BitConverter.ToBoolean(data[i], 0);
+                            station["auto_callsig"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)18:
-                            stination["manual_callsig"] = BitConverter.ToBoolean(data[i], 0);
+                            station["manual_callsig"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)19:
-                            stination["priority_call_level"] = data[i].ElementAt(0);
+                            station["priority_call_level"] = data[i].ElementAt(0);
                             break;
                         case (byte)20:
-                            stination["rec_id"] = Encoding.UTF8.GetString(data[i]);
+                            station["rec_id"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)21:
-                            stination["door_remote"] = Encoding.UTF8.GetString(data[i]);
+                            station["door_remote"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)22:
-                            stination["calling_no"] = Encoding.UTF8.GetString(data[i]);
+                            station["calling_no"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)23:
                         case (byte)24:
@@ -138,8 +138,8 @@ namespace ConfigurationSoft
                         case (byte)30:
                             // Tags 23 to 30 map to columns called_no1 to called_no8. For example,
                             // tag 23 gives called_no1 and tag 30 gives called_no8.
-                            string strCalledNoIndex = "called_no" + (obj[i] - 23 + 1).ToString();
-                            stination[strCalledNoIndex] = Encoding.UTF8.GetString(data[i]);
+                            string calledNoColumn = "called_no" + (obj[i] - 23 + 1).ToString();
+                            station[calledNoColumn] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)31:
                         case (byte)32:
@@ -158,107 +158,107 @@ namespace ConfigurationSoft
                         case (byte)45:
                             // Tags 31 to 45 map to columns gr_member1 to gr_member15. For example,
                             // tag 31 gives gr_member1 and tag 45 gives gr_member15.
-                            string strGroupNoIndex = "gr_member" + (obj[i] - 31 + 1).ToString();
-                            stination[strGroupNoIndex] = Encoding.UTF8.GetString(data[i]);
+                            string grMemberColumn = "gr_member" + (obj[i] - 31 + 1).ToString();
+                            station[grMemberColumn] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)46:
-                            stination["mic_level"] = data[i].ElementAt(0);
+                            station["mic_level"] = data[i].ElementAt(0);
                             break;
                         case (byte)47:
-                            stination["sp_level"] = data[i].ElementAt(0);
+                            station["sp_level"] = data[i].ElementAt(0);
                             break;
                         case (byte)48:
-                            stination["sig_level"] = data[i].ElementAt(0);
+                            station["sig_level"] = data[i].ElementAt(0);
                             break;
                         case (byte)49:
-                            stination["priority_sta"] = BitConverter.ToBoolean(data[i], 0);
+                            station["priority_sta"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)50:
-                            stination["priority_lim"] = BitConverter.ToBoolean(data[i], 0);
+                            station["priority_lim"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)51:
-                            stination["mon_time"] = data[i].ElementAt(0);
+                            station["mon_time"] = data[i].ElementAt(0);
                             break;
                         case (byte)52:
-                            stination["mon_alert"] = Encoding.UTF8.GetString(data[i]);
+                            station["mon_alert"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)53:
-                            stination["onetouch7"] = Encoding.UTF8.GetString(data[i]);
+                            station["onetouch7"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)54:
-                            stination["onetouch8"] = Encoding.UTF8.GetString(data[i]);
+                            station["onetouch8"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)55:
-                            stination["onetouch9"] = Encoding.UTF8.GetString(data[i]);
+                            station["onetouch9"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)56:
-                            stination["onetouch0"] = Encoding.UTF8.GetString(data[i]);
+                            station["onetouch0"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)57:
-                            stination["onetouch_oh"] = Encoding.UTF8.GetString(data[i]);
+                            station["onetouch_oh"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)58:
-                            stination["bgm_mode"] = data[i].ElementAt(0);
+                            station["bgm_mode"] = data[i].ElementAt(0);
                             break;
                         case (byte)59:
-                            stination["remote"] = data[i].ElementAt(0);
+                            station["remote"] = data[i].ElementAt(0);
                             break;
                         case (byte)60:
-                            stination["is_enable_msg_pag"] = BitConverter.ToBoolean(data[i], 0);
+                            station["is_enable_msg_pag"] = BitConverter.ToBoolean(data[i], 0);
                             break;
                         case (byte)61:
-                            stination["start_mode"] = Encoding.UTF8.GetString(data[i]);
+                            station["start_mode"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)62:
-                            stination["repeat_param"] = data[i].ElementAt(0);
+                            station["repeat_param"] = data[i].ElementAt(0);
                             break;
                         case (byte)63:
-                            stination["msg_pag_id"] = BitConverter.ToInt16(data[i], 0);
+                            station["msg_pag_id"] = BitConverter.ToInt16(data[i], 0);
                             break;
                         case (byte)64:
-                            stination["interlock_mode"] = Encoding.UTF8.GetString(data[i]);
+                            station["interlock_mode"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)65:
-                            stination["interlock_contact"] = Encoding.UTF8.GetString(data[i]);
+                            station["interlock_contact"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)66:
-                            stination["rec_mode"] = data[i].ElementAt(0);
+                            station["rec_mode"] = data[i].ElementAt(0);
                             break;
                         case (byte)67:
                             // This stores the raw byte, not a bool, into the same column that the
                             // record defaults set to false.
-                            stination["is_enable_internal_eout"] = data[i].ElementAt(0);
+                            station["is_enable_internal_eout"] = data[i].ElementAt(0);
                             break;
                         case (byte)68:
-                            stination["mpag_direction"] = Encoding.UTF8.GetString(data[i]);
+                            station["mpag_direction"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)69:
-                            stination["internal_eout_mode"] = Encoding.UTF8.GetString(data[i]);
+                            station["internal_eout_mode"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)70:
-                            stination["mpag_priority_order"] = Encoding.UTF8.GetString(data[i]);
+                            station["mpag_priority_order"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)71:
-                            stination["is_enable_invalid_mpag"] = data[i].ElementAt(0);
+                            station["is_enable_invalid_mpag"] = data[i].ElementAt(0);
                             break;
                         case (byte)72:
-                            stination["invalid_mpag_start_time"] = Encoding.UTF8.GetString(data[i]);
+                            station["invalid_mpag_start_time"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)73:
-                            stination["invalid_mpag_stop_time"] = Encoding.UTF8.GetString(data[i]);
+                            station["invalid_mpag_stop_time"] = Encoding.UTF8.GetString(data[i]);
                             break;
 
                         case (byte)74:
-                            stination["sp_talking"] = data[i].ElementAt(0);
+                            station["sp_talking"] = data[i].ElementAt(0);
                             break;
                         case (byte)75:
-                            stination["sp_paging"] = data[i].ElementAt(0);
+                            station["sp_paging"] = data[i].ElementAt(0);
                             break;
                         case (byte)76:
-                            stination["ein_dial"] = Encoding.UTF8.GetString(data[i]);
+                            station["ein_dial"] = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)77:
-                            stination["second_call_level"] = data[i].ElementAt(0);
+                            station["second_call_level"] = data[i].ElementAt(0);
                             break;
 
                     }
@@ -266,7 +266,7 @@ namespace ConfigurationSoft
             }
             // The last record has no closing tag 0, so it is added here. If obj is empty, one row
             // with no values is still added.
-            DB.Station.Rows.Add(stination);
+            DB.Station.Rows.Add(station);
         }
 
         /// <summary>
@@ -324,8 +324,8 @@ namespace ConfigurationSoft
                         case (byte)20:
                             // Tags 11 to 20 map to columns event_pag_id1 to event_pag_id10. Each
                             // is a two-byte Int16. For example, tag 15 gives event_pag_id5.
-                            string strCalledIDIndex = "event_pag_id" + (obj[i] - 11 + 1).ToString();
-                            TimeEvent[strCalledIDIndex] = BitConverter.ToInt16(data[i], 0);
+                            string eventPagIdColumn = "event_pag_id" + (obj[i] - 11 + 1).ToString();
+                            TimeEvent[eventPagIdColumn] = BitConverter.ToInt16(data[i], 0);
                             break;
                         case (byte)9:
                             TimeEvent["event_sig_no"] = data[i].ElementAt(0);
@@ -538,7 +538,7 @@ namespace ConfigurationSoft
         /// a name containing an apostrophe from breaking the Select filter. A null name is matched
         /// as an empty string.
         /// </summary>
-        private void UpdataTableStation(short id, string system_name, byte priority, bool isIP2015, byte ip200no, bool isspeaker, bool isip200_1, bool isip200_2, int mp3_volume, int mp3_playmode, int mp3_playtimes)
+        private void UpdateStationRow(short id, string system_name, byte priority, bool isIP2015, byte ip200no, bool isspeaker, bool isip200_1, bool isip200_2, int mp3_volume, int mp3_playmode, int mp3_playtimes)
         {
             DataRow[] sta1 = DB.Station.Select("system_name = '" + (system_name ?? "").Replace("'", "''") + "' and id = " + id.ToString());
             // If no station matches, the values are dropped without an error. This means the
@@ -567,7 +567,7 @@ namespace ConfigurationSoft
         /// </summary>
         private void SetStation_ip2(byte majorVersion, byte minorVersion, List<byte> obj, List<byte[]> data)
         {
-            short ex_id = 0;
+            short id = 0;
             string sys_name="";
             byte priority = 0;
             bool is_IP2015ST = false ;
@@ -584,8 +584,8 @@ namespace ConfigurationSoft
                 // from a later record takes the default, not the previous record's value.
                 if (obj[i] == (byte)0 && i > 0)
                 {
-                    UpdataTableStation(ex_id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
-                    ex_id = 0;
+                    UpdateStationRow(id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
+                    id = 0;
                     sys_name = "";
                     priority = 0;
                     is_IP2015ST = false;
@@ -605,7 +605,7 @@ namespace ConfigurationSoft
                             sys_name = Encoding.UTF8.GetString(data[i]);
                             break;
                         case (byte)2:
-                            ex_id = BitConverter.ToInt16(data[i], 0);
+                            id = BitConverter.ToInt16(data[i], 0);
                             break;
                         case (byte)3:
                             priority = data[i].ElementAt(0);
@@ -647,7 +647,7 @@ namespace ConfigurationSoft
             // Applies the final record, which has no closing tag 0. If obj is empty, this still
             // runs once with all defaults and id 0, which updates a row only if one with id 0
             // exists.
-            UpdataTableStation(ex_id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
+            UpdateStationRow(id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
         }
 
         /// <summary>
@@ -788,9 +788,9 @@ namespace ConfigurationSoft
         /// </summary>
         public string MakeEquipmentFile(Int16 eqID)
         {
-            // The rows are sorted by ex_id, and the quotes are escaped as in UpdataTableStation.
-            DataRow[] exid = DB.Equipment.Select("system_name = '" + (this.SystemName ?? "").Replace("'", "''") + "'", "ex_id");
-            if (exid.Count() != 0)
+            // The rows are sorted by ex_id, and the quotes are escaped as in UpdateStationRow.
+            DataRow[] equipmentRows = DB.Equipment.Select("system_name = '" + (this.SystemName ?? "").Replace("'", "''") + "'", "ex_id");
+            if (equipmentRows.Count() != 0)
             {
                 CommonFunctions cf = new CommonFunctions();
                 Int16 id;
@@ -801,7 +801,7 @@ namespace ConfigurationSoft
                 id = cf.EquipmentNotoIDConverter(eqID, DB.Equipment, this.SystemName);
                 if (id > 0)
                 {
-                    foreach (DataRow row in exid)
+                    foreach (DataRow row in equipmentRows)
                     {
                         // The cast requires ex_id to be stored as Int16. A DBNull value would
                         // throw here.

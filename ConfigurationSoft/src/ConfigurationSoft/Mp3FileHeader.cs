@@ -11,7 +11,7 @@ namespace ConfigurationSoft
     /// </summary>
     public class Mp3FileHeader
     {
-        private byte[] header;
+        private byte[] tag;
         private uint ver;
         public uint size { get; set; }
         public byte[] name { get; set; }
@@ -33,8 +33,8 @@ namespace ConfigurationSoft
             // fill is what pads the unused tag and name bytes.
             byte[] headerAry = new byte[DBDataConverter.MP3HeaderSize];
             Array.Clear(headerAry, 0, headerAry.Length);
-            header = Encoding.Default.GetBytes("MP3");
-            Array.Copy(header, 0, headerAry, 0, header.Length);
+            tag = Encoding.Default.GetBytes("MP3");
+            Array.Copy(tag, 0, headerAry, 0, tag.Length);
             Array.Copy(BitConverter.GetBytes(ver), 0, headerAry, 16, 4);
             Array.Copy(BitConverter.GetBytes(size), 0, headerAry, 20, 4);
             // name must be set before this call, and must be no longer than 256 bytes, otherwise
@@ -51,34 +51,34 @@ namespace ConfigurationSoft
         /// <returns>成功：true 失败：false</returns>
         public Boolean SetHeader(byte[] headerInfo)
         {
-            Boolean flag = true;
+            Boolean success = true;
             try
             {
-                header = new byte[16];
-                byte[] dummy = new byte[4];
-                byte[] dummySize = new byte[4];
+                tag = new byte[16];
+                byte[] verBytes = new byte[4];
+                byte[] sizeBytes = new byte[4];
                 // name always comes back as exactly 256 bytes, including the trailing zero
                 // padding, so its length differs from the name that was originally written.
                 name = new byte[256];
 
-                byte[] dummyBlockNo = new byte[4];
-                byte[] dummyBlockSize = new byte[4];
-                Array.Copy(headerInfo, 0, header, 0, 16);
-                Array.Copy(headerInfo, 16, dummy, 0, 4);
-                Array.Copy(headerInfo, 20, dummySize, 0, 4);
+                byte[] blockNoBytes = new byte[4];
+                byte[] blockSizeBytes = new byte[4];
+                Array.Copy(headerInfo, 0, tag, 0, 16);
+                Array.Copy(headerInfo, 16, verBytes, 0, 4);
+                Array.Copy(headerInfo, 20, sizeBytes, 0, 4);
                 Array.Copy(headerInfo, 24, name, 0, name.Length);
-                Array.Copy(headerInfo, 280, dummyBlockNo, 0, 4);
-                Array.Copy(headerInfo, 284, dummyBlockSize, 0, 4);
-                ver = BitConverter.ToUInt32(dummy, 0);
-                size = BitConverter.ToUInt32(dummySize, 0);
-                block_no = BitConverter.ToUInt32(dummyBlockNo, 0);
-                block_size = BitConverter.ToUInt32(dummyBlockSize, 0);
+                Array.Copy(headerInfo, 280, blockNoBytes, 0, 4);
+                Array.Copy(headerInfo, 284, blockSizeBytes, 0, 4);
+                ver = BitConverter.ToUInt32(verBytes, 0);
+                size = BitConverter.ToUInt32(sizeBytes, 0);
+                block_no = BitConverter.ToUInt32(blockNoBytes, 0);
+                block_size = BitConverter.ToUInt32(blockSizeBytes, 0);
             }
             catch
             {
-                flag = false;
+                success = false;
             }
-            return flag;
+            return success;
         }
 
     }

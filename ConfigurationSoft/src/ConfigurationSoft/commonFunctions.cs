@@ -732,19 +732,19 @@ namespace ConfigurationSoft
 		/// <returns>入力された文字列からIDからNoの変換後の装置Noと接続番号を抽出したデータ</returns>
 		public stEquipmentAndSomeNo GetEquipmentAndNoFromStringWithID(string value, DataTable EquipmentDataOfDataSet, string systemName)
 		{
-			stEquipmentAndSomeNo Val;
-			stIDAndSomeNo val = GetIDAndNoFromString(value);
-			DataRow[] hit = EquipmentDataOfDataSet.Select("system_name = '" + EscapeFilterValue(systemName) + "' and id = " + val.ID);
+			stEquipmentAndSomeNo result;
+			stIDAndSomeNo idAndNo = GetIDAndNoFromString(value);
+			DataRow[] hit = EquipmentDataOfDataSet.Select("system_name = '" + EscapeFilterValue(systemName) + "' and id = " + idAndNo.ID);
 			if (hit.Count() != 0)
 			{
-				Val.equipment = (short)hit.ElementAt(0)["ex_id"];
+				result.equipment = (short)hit.ElementAt(0)["ex_id"];
 			}
 			else
 			{
-				Val.equipment = val.ID;
+				result.equipment = idAndNo.ID;
 			}
-			Val.otherNo = val.otherNo;
-			return Val;
+			result.otherNo = idAndNo.otherNo;
+			return result;
 		}
 
 
@@ -755,12 +755,12 @@ namespace ConfigurationSoft
 		/// <returns>入力された文字列からIDと接続番号を抽出したデータ</returns>
 		public stIDAndSomeNo GetIDAndNoFromString(string value)
 		{
-			stEquipmentAndSomeNo val1 = GetEquipmentAndNoFromString(value);
-			stIDAndSomeNo val2;
-			val2.ID = val1.equipment;
-			val2.otherNo = val1.otherNo;
+			stEquipmentAndSomeNo equipmentAndNo = GetEquipmentAndNoFromString(value);
+			stIDAndSomeNo result;
+			result.ID = equipmentAndNo.equipment;
+			result.otherNo = equipmentAndNo.otherNo;
 
-			return val2;
+			return result;
 		}
 
 		/// <summary>
