@@ -120,10 +120,10 @@ namespace ConfigurationSoft {
 
                 #region EquipmentPagSetting
                 DataTable tablePagSetting = DB.EquipmentPagSetting;
-                // Adds one paging-setting row for each pag_no from 1 to MaxEquipmentSize, with
+                // Adds one paging-setting row for each pag_no from 1 to MaxPagingSize, with
                 // every line, PA and contact flag off. With id 5 the keys run "SYS_005_001",
                 // "SYS_005_002", and so on.
-                for (short pagIndex = 0; pagIndex < DBDataConverter.MaxEquipmentSize; pagIndex++) {
+                for (short pagIndex = 0; pagIndex < DBDataConverter.MaxPagingSize; pagIndex++) {
                     DataRow nps = tablePagSetting.NewRow();
                     nps["system_name"] = SystemName;
                     nps["id"] = id;
@@ -277,7 +277,7 @@ namespace ConfigurationSoft {
                     case "N-8010RS":
                     case "N-8400RS":
                         // 16回線あるので、16回線分データを作る。
-                        for (byte i = 0; i < 16; i++) {
+                        for (byte i = 0; i < MaxLineSize; i++) {
                             #region Station
 
                             #region Stationテーブルの同一キー毎に、1つ分のデータを作る。
@@ -372,7 +372,7 @@ namespace ConfigurationSoft {
 
 
                             // 同一キー間で、Scan Monitor Groupを作る。
-                            for (byte j = 0; j < 4; j++) {
+                            for (byte j = 0; j < MaxScanMonitorGroupSize; j++) {
 
                                 DataRow scanRow = tableScanMonitorGroup.NewRow();
                                 scanRow["system_name"] = SystemName;
@@ -541,7 +541,7 @@ namespace ConfigurationSoft {
 
                             // The single station still gets four scan groups, keyed
                             // "SYS_005_001_001" through "SYS_005_001_004".
-                            for (byte i = 0; i < 4; i++) {
+                            for (byte i = 0; i < MaxScanMonitorGroupSize; i++) {
                                 DataRow scanRow = tableScanMonitorGroup.NewRow();
                                 scanRow["system_name"] = SystemName;
                                 scanRow["id"] = id;
@@ -688,7 +688,7 @@ namespace ConfigurationSoft {
 
 
                             // 同一キー間で、Scan Monitor Groupを作る。
-                            for (byte i = 0; i < 4; i++) {
+                            for (byte i = 0; i < MaxScanMonitorGroupSize; i++) {
 
                                 DataRow scanRow = tableScanMonitorGroup.NewRow();
                                 scanRow["system_name"] = SystemName;

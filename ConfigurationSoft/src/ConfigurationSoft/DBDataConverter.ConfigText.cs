@@ -341,7 +341,7 @@ namespace ConfigurationSoft
                     //1番ではない機器から設定なし16行プリントを作成
                     if (isReserved == false && (short)equipment["ex_id"] != 1)
                     {
-                        for (preLine = 1; preLine <= 16; preLine++)
+                        for (preLine = 1; preLine <= MaxLineSize; preLine++)
                         {
                             if (index > 0)
                             {
@@ -384,9 +384,9 @@ namespace ConfigurationSoft
                     }
 
                     //先頭機器が16行に足らなかったら16行目までを設定なしで付け足し
-                    if (isReserved == false && preLine < 16)
+                    if (isReserved == false && preLine < MaxLineSize)
                     {
-                        for (Byte line = (Byte)(preLine + 1); line <= 16; line++)
+                        for (Byte line = (Byte)(preLine + 1); line <= MaxLineSize; line++)
                         {
                             if (index > 0)
                             {

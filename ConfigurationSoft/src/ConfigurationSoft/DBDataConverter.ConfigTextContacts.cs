@@ -35,7 +35,7 @@ namespace ConfigurationSoft
             if (drSysteminfo.Count() != 0)
             {
                 // pag_no_digits caps which paging numbers are written: 1 digit gives 9, 2 digits
-                // give 99, 3 use MaxEquipmentSize. Any other value leaves the cap at 0, so only
+                // give 99, 3 use MaxPagingSize. Any other value leaves the cap at 0, so only
                 // rows with pag_no <= 0 are selected.
                 Int16 paginoMax = 0;
                 switch ((byte)drSysteminfo.ElementAt(0)["pag_no_digits"])
@@ -49,7 +49,7 @@ namespace ConfigurationSoft
                         break;
 
                     case 3:
-                        paginoMax = MaxEquipmentSize;
+                        paginoMax = MaxPagingSize;
                         break;
                 }
 
@@ -156,7 +156,7 @@ namespace ConfigurationSoft
                                     {
                                         // Line outputs 1 to 16 are written as pag_sta. Only
                                         // non-MI, non-AF types reach this loop.
-                                        for (int i = 0; i < 16; i++)
+                                        for (int i = 0; i < MaxLineSize; i++)
                                         {
                                             tag = "line" + (i + 1).ToString();
                                             if ((bool)dr[tag])
@@ -248,7 +248,7 @@ namespace ConfigurationSoft
                                     default:
                                         // One active line is enough to include the device, so the
                                         // loop stops at the first set line.
-                                        for (int i = 0; i < 16; i++)
+                                        for (int i = 0; i < MaxLineSize; i++)
                                         {
                                             configItemName = "line" + (i + 1);
                                             if ((bool)dr[configItemName])

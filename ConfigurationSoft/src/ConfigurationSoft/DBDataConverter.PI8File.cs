@@ -32,44 +32,44 @@ namespace ConfigurationSoft
                 foreach (DataRow data in dataRow1)
                 {
                     //特定バイトデータ
-                    writer.WriteByte(202);
+                    writer.WriteByte((byte)DBTable.NewStation);
                     // Three zero bytes after the kind byte form an item-0 field with a zero
                     // length. The reader treats this as the start of a new record.
                     writer.WriteByte(0);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
 
-                    readByte = GetByteData(202, 1, data["system_name"].ToString());
+                    readByte = GetByteData((byte)DBTable.NewStation, 1, data["system_name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 2, (short)data["id"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 2, (short)data["id"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 3, (byte)data["priority"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 3, (byte)data["priority"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 4, (bool)data["is_IP2015ST"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 4, (bool)data["is_IP2015ST"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 5, (byte)data["ip200_no"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 5, (byte)data["ip200_no"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 6, (bool)data["paging_isspeaker"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 6, (bool)data["paging_isspeaker"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 7, (bool)data["paging_isip200_1"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 7, (bool)data["paging_isip200_1"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 8, (bool)data["paging_isip200_2"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 8, (bool)data["paging_isip200_2"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 9, (int)data["mp3_volume"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 9, (int)data["mp3_volume"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 10, (int)data["mp3_playmode"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 10, (int)data["mp3_playmode"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(202, 11, (int)data["mp3_playtimes"]);
+                    readByte = GetByteData((byte)DBTable.NewStation, 11, (int)data["mp3_playtimes"]);
                     writer.Write(readByte, 0, readByte.Length);
 
                 }
@@ -106,28 +106,28 @@ namespace ConfigurationSoft
                 foreach (DataRow data in dataRow1)
                 {
                     //特定バイトデータ
-                    writer.WriteByte(203);
+                    writer.WriteByte((byte)DBTable.PlayFile);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
 
-                    readByte = GetByteData(203, 1, data["system_name"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFile, 1, data["system_name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(203, 2, (short)data["sta_id"]);
+                    readByte = GetByteData((byte)DBTable.PlayFile, 2, (short)data["sta_id"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(203, 3, (int)data["pk"]);
+                    readByte = GetByteData((byte)DBTable.PlayFile, 3, (int)data["pk"]);
                     writer.Write(readByte, 0, readByte.Length);
 
                     // Item 4 is not written for play files. The items go 1, 2, 3, 5, 6, 7.
-                    readByte = GetByteData(203, 5, data["name"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFile, 5, data["name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(203, 6, data["memo"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFile, 6, data["memo"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(203, 7, data["sound_path"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFile, 7, data["sound_path"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
                 }
 
@@ -162,27 +162,27 @@ namespace ConfigurationSoft
                 foreach (DataRow data in dataRow1)
                 {
                     //特定バイトデータ
-                    writer.WriteByte(204);
+                    writer.WriteByte((byte)DBTable.PlayFileList);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
 
-                    readByte = GetByteData(204, 1, data["system_name"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 1, data["system_name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(204, 2, (short)data["sta_id"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 2, (short)data["sta_id"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(204, 3, (int)data["pk"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 3, (int)data["pk"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(204, 4, (int)data["no"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 4, (int)data["no"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(204, 5, data["name"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 5, data["name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(204, 6, data["memo"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFileList, 6, data["memo"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
                 }
 
@@ -218,29 +218,29 @@ namespace ConfigurationSoft
                 foreach (DataRow data in dataRow1)
                 {
                     //特定バイトデータ
-                    writer.WriteByte(205);
+                    writer.WriteByte((byte)DBTable.PlayFileRelation);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
                     writer.WriteByte(0);
 
-                    readByte = GetByteData(205, 1, data["system_name"].ToString());
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 1, data["system_name"].ToString());
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(205, 2, (short)data["sta_id"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 2, (short)data["sta_id"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(205, 3, (int)data["pk"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 3, (int)data["pk"]);
                     writer.Write(readByte, 0, readByte.Length);
 
                     // Item 5 is written before item 4. The reader sets each item by its number, so
                     // the order does not matter for loading.
-                    readByte = GetByteData(205, 5, (int)data["file_pk"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 5, (int)data["file_pk"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(205, 4, (int)data["list_pk"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 4, (int)data["list_pk"]);
                     writer.Write(readByte, 0, readByte.Length);
 
-                    readByte = GetByteData(205, 6, (int)data["sort_order"]);
+                    readByte = GetByteData((byte)DBTable.PlayFileRelation, 6, (int)data["sort_order"]);
                     writer.Write(readByte, 0, readByte.Length);
                 }
 
@@ -283,11 +283,11 @@ namespace ConfigurationSoft
                 // trips.
                 switch (kind)
                 {
-                    case 201:
-                    case 202:
-                    case 203:
-                    case 204:
-                    case 205:
+                    case (byte)DBTable.StationIP2015ST:
+                    case (byte)DBTable.NewStation:
+                    case (byte)DBTable.PlayFile:
+                    case (byte)DBTable.PlayFileList:
+                    case (byte)DBTable.PlayFileRelation:
                         tempValue = Encoding.UTF8.GetBytes(value);
                         break;
 
@@ -601,7 +601,7 @@ namespace ConfigurationSoft
 
                         // Kind 1, item 1 holds the system name in Shift_JIS. It becomes the return
                         // value and decides whether the file is loaded at all.
-                        if (kind == 1 && item == 1)
+                        if (kind == (byte)DBTable.SystemInfo && item == 1)
                         {
 
                             byte[] tempValue = new byte[dataLength];
@@ -665,73 +665,73 @@ namespace ConfigurationSoft
                             {
                                 switch (setKind)
                                 {
-                                    case 1:
+                                    case (byte)DBTable.SystemInfo:
                                         SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 2:
+                                    case (byte)DBTable.Paging:
                                         SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 3:
+                                    case (byte)DBTable.BlockingGroup:
                                         SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 4:
+                                    case (byte)DBTable.BlockingPaging:
                                         SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 10:
+                                    case (byte)DBTable.AF:
                                         SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 11:
+                                    case (byte)DBTable.AFExternalCtrl:
                                         SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 13:
+                                    case (byte)DBTable.AudioMI:
                                         SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 18:
+                                    case (byte)DBTable.AudioTrigger:
                                         SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 14:
+                                    case (byte)DBTable.CO:
                                         SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 15:
+                                    case (byte)DBTable.Contact:
                                         SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 5:
+                                    case (byte)DBTable.Equipment:
                                         SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 8:
+                                    case (byte)DBTable.EquipmentPagSetting:
                                         SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 6:
+                                    case (byte)DBTable.Func:
                                         SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 7:
+                                    case (byte)DBTable.SamplingAdjust:
                                         SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 17:
+                                    case (byte)DBTable.ScanMonitorGroup:
                                         SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 9:
+                                    case (byte)DBTable.Station:
                                         SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 12:
+                                    case (byte)DBTable.TimeEvent:
                                         SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 16:
+                                    case (byte)DBTable.Transfer:
                                         SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 201:
+                                    case (byte)DBTable.StationIP2015ST:
                                         SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 202:
+                                    case (byte)DBTable.NewStation:
                                         SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 203:
+                                    case (byte)DBTable.PlayFile:
                                         SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 204:
+                                    case (byte)DBTable.PlayFileList:
                                         SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
-                                    case 205:
+                                    case (byte)DBTable.PlayFileRelation:
                                         SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                         break;
                                     default:
@@ -763,73 +763,73 @@ namespace ConfigurationSoft
                         {
                             switch (setKind)
                             {
-                                case 1:
+                                case (byte)DBTable.SystemInfo:
                                     SetSystemInfo_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 2:
+                                case (byte)DBTable.Paging:
                                     SetPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 3:
+                                case (byte)DBTable.BlockingGroup:
                                     SetBlockingGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 4:
+                                case (byte)DBTable.BlockingPaging:
                                     SetBlockingPaging_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 10:
+                                case (byte)DBTable.AF:
                                     SetAF_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 11:
+                                case (byte)DBTable.AFExternalCtrl:
                                     SetAFExternalCtrl_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 13:
+                                case (byte)DBTable.AudioMI:
                                     SetAudioMI_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 18:
+                                case (byte)DBTable.AudioTrigger:
                                     SetAudioTrigger_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 14:
+                                case (byte)DBTable.CO:
                                     SetCO_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 15:
+                                case (byte)DBTable.Contact:
                                     SetContact_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 5:
+                                case (byte)DBTable.Equipment:
                                     SetEquipment_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 8:
+                                case (byte)DBTable.EquipmentPagSetting:
                                     SetEquipmentPagSetting_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 6:
+                                case (byte)DBTable.Func:
                                     SetFunc_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 7:
+                                case (byte)DBTable.SamplingAdjust:
                                     SetSamplingAdjust_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 17:
+                                case (byte)DBTable.ScanMonitorGroup:
                                     SetScanMonitorGroup_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 9:
+                                case (byte)DBTable.Station:
                                     SetStation_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 12:
+                                case (byte)DBTable.TimeEvent:
                                     SetTimeEvent_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 16:
+                                case (byte)DBTable.Transfer:
                                     SetTransfer_pi8(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 201:
+                                case (byte)DBTable.StationIP2015ST:
                                     SetStationIP2015ST_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 202:
+                                case (byte)DBTable.NewStation:
                                     SetStation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 203:
+                                case (byte)DBTable.PlayFile:
                                     SetPlayFile_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 204:
+                                case (byte)DBTable.PlayFileList:
                                     SetPlayFileList_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
-                                case 205:
+                                case (byte)DBTable.PlayFileRelation:
                                     SetPlayFileRelation_ip2(readPI8Header.MajorVersion, readPI8Header.MinorVersion, itemNumbers, payloads);
                                     break;
                             }

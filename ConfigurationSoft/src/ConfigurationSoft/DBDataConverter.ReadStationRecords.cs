@@ -48,7 +48,7 @@ namespace ConfigurationSoft
                     station["paging_isip200_1"] = false;
                     station["paging_isip200_2"] = false;
                     station["mp3_volume"] = -5;
-                    station["mp3_playmode"] = 1;
+                    station["mp3_playmode"] = (int)mp3_playmode.Order;
                     station["mp3_playtimes"] = 0xff;
                 }
                 else
@@ -576,7 +576,7 @@ namespace ConfigurationSoft
             bool paging_isip200_1 = false ;
             bool paging_isip200_2 = false;
             int mp3_volume = -5;
-            int mp3_playmode = 1;
+            int mp3_playmode = (int)DBDataConverter.mp3_playmode.Order;
             int mp3_playtimes = 0xff;
             for (int i = 0; i < obj.Count; i++)
             {
@@ -594,7 +594,7 @@ namespace ConfigurationSoft
                     paging_isip200_1 = false;
                     paging_isip200_2 = false;
                     mp3_volume = -5;
-                    mp3_playmode = 1;
+                    mp3_playmode = (int)DBDataConverter.mp3_playmode.Order;
                     mp3_playtimes = 0xff;
                 }
                 else

@@ -222,56 +222,56 @@ namespace ConfigurationSoft
                 DataRow r = data.ElementAt(0);
 
                 //record typeの書き込み
-                ms.WriteByte(0x01);
+                ms.WriteByte((byte)DBTable.SystemInfo);
                 ms.WriteByte(0x00);
                 ms.WriteByte(0x00);
                 ms.WriteByte(0x00);
 
                 //parameter
-                mybyte = GetByteData((byte)0x01, (byte)1, r["system_name"].ToString());
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)1, r["system_name"].ToString());
                 ms.Write(mybyte, 0, mybyte.Length);
                 // The unboxing casts must match the column's stored type exactly, so (byte) on an
                 // Int16 column throws. The chosen cast also decides which GetByteData overload
                 // runs, and so how the value is written.
-                mybyte = GetByteData((byte)0x01, (byte)2, (byte)r["sta_no_digits"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)2, (byte)r["sta_no_digits"]);
                 ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)3, (byte)r["pag_no_digits"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)3, (byte)r["pag_no_digits"]);
                 ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)4, (byte)r["ctrl_no_digits"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)4, (byte)r["ctrl_no_digits"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
                 // Passwords and other settings below are written as they are stored in the row.
-                mybyte = GetByteData((byte)0x01, (byte)5, (Int16)r["co_passwd"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)5, (Int16)r["co_passwd"]);
                 ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)6, (Byte)r["response_mode"]);
-                ms.Write(mybyte, 0, mybyte.Length);
-
-                mybyte = GetByteData((byte)0x01, (byte)7, (Int16)r["master_clock_id"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)6, (Byte)r["response_mode"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = GetByteData((byte)0x01, (byte)8, (Int16)r["time_signal_id"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)7, (Int16)r["master_clock_id"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = GetByteData((byte)0x01, (byte)9, (bool)r["DST_enable"]);
-                ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)10, r["dst_start_time"].ToString());
-                ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)11, r["dst_end_time"].ToString());
-                ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)12, r["passwd"].ToString());
-                ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)13, (Int16)r["sta_passwd"]);
-                ms.Write(mybyte, 0, mybyte.Length);
-                mybyte = GetByteData((byte)0x01, (byte)14, r["language"].ToString());
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)8, (Int16)r["time_signal_id"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = GetByteData((byte)0x01, (byte)15, r["clock_sync_time"].ToString());
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)9, (bool)r["DST_enable"]);
+                ms.Write(mybyte, 0, mybyte.Length);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)10, r["dst_start_time"].ToString());
+                ms.Write(mybyte, 0, mybyte.Length);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)11, r["dst_end_time"].ToString());
+                ms.Write(mybyte, 0, mybyte.Length);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)12, r["passwd"].ToString());
+                ms.Write(mybyte, 0, mybyte.Length);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)13, (Int16)r["sta_passwd"]);
+                ms.Write(mybyte, 0, mybyte.Length);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)14, r["language"].ToString());
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = GetByteData((byte)0x01, (byte)16, r["multicast_addr"].ToString());
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)15, r["clock_sync_time"].ToString());
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = GetByteData((byte)0x01, (byte)17, (Byte)r["siren_no"]);
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)16, r["multicast_addr"].ToString());
+                ms.Write(mybyte, 0, mybyte.Length);
+
+                mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)17, (Byte)r["siren_no"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
                 mybyte = null;
@@ -302,19 +302,19 @@ namespace ConfigurationSoft
                 foreach (DataRow r in data)
                 {
                     //record typeの書き込み
-                    ms.WriteByte(0x02);
+                    ms.WriteByte((byte)DBTable.Paging);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     //書き込みパラメータ
-                    mybyte = GetByteData((byte)0x02, (byte)1, r["system_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Paging, (byte)1, r["system_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                     // pk is written as text, whatever its column type.
-                    mybyte = GetByteData((byte)0x02, (byte)2, r["pk"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Paging, (byte)2, r["pk"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x02, (byte)3, (Int16)r["pag_no"]);
+                    mybyte = GetByteData((byte)DBTable.Paging, (byte)3, (Int16)r["pag_no"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x02, (byte)4, r["pag_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Paging, (byte)4, r["pag_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
                 mybyte = null;
@@ -344,85 +344,85 @@ namespace ConfigurationSoft
                 foreach (DataRow r in data)
                 {
                     //record typeの書き込み
-                    ms.WriteByte(0x03);
+                    ms.WriteByte((byte)DBTable.BlockingGroup);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
 
                     //書き込みパラメータ
-                    mybyte = GetByteData((byte)0x03, (byte)1, r["system_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)1, r["system_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)2, r["pk"].ToString());
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)2, r["pk"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)3, (Byte)r["no"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)3, (Byte)r["no"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // Flags grp1 to grp31 become parameters 4 to 34, so grpN is parameter N + 3.
                     // For example, grp10 is parameter 13. The count of 31 matches MaxGroupSize.
-                    mybyte = GetByteData((byte)0x03, (byte)4, (bool)r["grp1"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)4, (bool)r["grp1"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)5, (bool)r["grp2"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)5, (bool)r["grp2"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)6, (bool)r["grp3"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)6, (bool)r["grp3"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)7, (bool)r["grp4"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)7, (bool)r["grp4"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)8, (bool)r["grp5"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)8, (bool)r["grp5"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)9, (bool)r["grp6"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)9, (bool)r["grp6"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)10, (bool)r["grp7"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)10, (bool)r["grp7"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)11, (bool)r["grp8"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)11, (bool)r["grp8"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)12, (bool)r["grp9"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x03, (byte)13, (bool)r["grp10"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)14, (bool)r["grp11"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)15, (bool)r["grp12"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)16, (bool)r["grp13"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)17, (bool)r["grp14"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)18, (bool)r["grp15"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)19, (bool)r["grp16"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)20, (bool)r["grp17"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)21, (bool)r["grp18"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)22, (bool)r["grp19"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)12, (bool)r["grp9"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x03, (byte)23, (bool)r["grp20"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)13, (bool)r["grp10"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)24, (bool)r["grp21"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)14, (bool)r["grp11"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)25, (bool)r["grp22"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)15, (bool)r["grp12"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)26, (bool)r["grp23"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)16, (bool)r["grp13"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)27, (bool)r["grp24"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)17, (bool)r["grp14"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)28, (bool)r["grp25"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)18, (bool)r["grp15"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)29, (bool)r["grp26"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)19, (bool)r["grp16"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)30, (bool)r["grp27"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)20, (bool)r["grp17"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)31, (bool)r["grp28"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)21, (bool)r["grp18"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)22, (bool)r["grp19"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x03, (byte)32, (bool)r["grp29"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)23, (bool)r["grp20"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)33, (bool)r["grp30"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)24, (bool)r["grp21"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x03, (byte)34, (bool)r["grp31"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)25, (bool)r["grp22"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)26, (bool)r["grp23"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)27, (bool)r["grp24"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)28, (bool)r["grp25"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)29, (bool)r["grp26"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)30, (bool)r["grp27"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)31, (bool)r["grp28"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)32, (bool)r["grp29"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)33, (bool)r["grp30"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)34, (bool)r["grp31"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
                 mybyte = null;
@@ -453,84 +453,84 @@ namespace ConfigurationSoft
                 foreach (DataRow r in data)
                 {
                     //record typeの書き込み
-                    ms.WriteByte(0x04);
+                    ms.WriteByte((byte)DBTable.BlockingPaging);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
 
                     //書き込みパラメータ
-                    mybyte = GetByteData((byte)0x04, (byte)1, r["system_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)1, r["system_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)2, r["pk"].ToString()); 
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)2, r["pk"].ToString()); 
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)3, (Int16)r["pag_no"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)3, (Int16)r["pag_no"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // Here too grpN is parameter N + 3, so grp31 is parameter 34.
-                    mybyte = GetByteData((byte)0x04, (byte)4, (bool)r["grp1"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)4, (bool)r["grp1"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)5, (bool)r["grp2"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)5, (bool)r["grp2"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)6, (bool)r["grp3"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)6, (bool)r["grp3"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)7, (bool)r["grp4"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)7, (bool)r["grp4"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)8, (bool)r["grp5"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)8, (bool)r["grp5"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)9, (bool)r["grp6"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)9, (bool)r["grp6"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)10, (bool)r["grp7"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)10, (bool)r["grp7"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)11, (bool)r["grp8"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)11, (bool)r["grp8"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)12, (bool)r["grp9"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x04, (byte)13, (bool)r["grp10"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)14, (bool)r["grp11"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)15, (bool)r["grp12"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)16, (bool)r["grp13"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)17, (bool)r["grp14"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)18, (bool)r["grp15"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)19, (bool)r["grp16"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)20, (bool)r["grp17"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)21, (bool)r["grp18"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)22, (bool)r["grp19"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)12, (bool)r["grp9"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x04, (byte)23, (bool)r["grp20"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)13, (bool)r["grp10"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)24, (bool)r["grp21"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)14, (bool)r["grp11"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)25, (bool)r["grp22"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)15, (bool)r["grp12"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)26, (bool)r["grp23"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)16, (bool)r["grp13"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)27, (bool)r["grp24"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)17, (bool)r["grp14"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)28, (bool)r["grp25"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)18, (bool)r["grp15"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)29, (bool)r["grp26"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)19, (bool)r["grp16"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)30, (bool)r["grp27"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)20, (bool)r["grp17"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)31, (bool)r["grp28"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)21, (bool)r["grp18"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)22, (bool)r["grp19"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x04, (byte)32, (bool)r["grp29"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)23, (bool)r["grp20"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)33, (bool)r["grp30"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)24, (bool)r["grp21"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x04, (byte)34, (bool)r["grp31"]);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)25, (bool)r["grp22"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)26, (bool)r["grp23"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)27, (bool)r["grp24"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)28, (bool)r["grp25"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)29, (bool)r["grp26"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)30, (bool)r["grp27"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)31, (bool)r["grp28"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)32, (bool)r["grp29"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)33, (bool)r["grp30"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)34, (bool)r["grp31"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
                 mybyte = null;
@@ -560,89 +560,89 @@ namespace ConfigurationSoft
                 foreach (DataRow r in data)
                 {
                     //record typeの書き込み
-                    ms.WriteByte(0x05);
+                    ms.WriteByte((byte)DBTable.Equipment);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
 
                     //書き込みパラメータ
-                    mybyte =  GetByteData((byte)0x05, (byte)1, r["system_name"].ToString());
+                    mybyte =  GetByteData((byte)DBTable.Equipment, (byte)1, r["system_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)2, r["pk"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)2, r["pk"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)3, (Int16)r["id"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)3, (Int16)r["id"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)4, (Int16)r["ex_id"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)4, (Int16)r["ex_id"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // Parameter 6 is written before parameter 5. The stream order is what ends up
                     // in the file, so changing this order changes the output bytes.
-                    mybyte = GetByteData((byte)0x05, (byte)6, r["ex_type"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)6, r["ex_type"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x05, (byte)5, r["ex_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)5, r["ex_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)7, r["ip_address"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)7, r["ip_address"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)8, r["subnet"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)8, r["subnet"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x05, (byte)9, r["gateway"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)9, r["gateway"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                     // Port numbers are unboxed as int, so these columns must hold Int32 values.
-                    mybyte = GetByteData((byte)0x05, (byte)10, (int)r["webs_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)10, (int)r["webs_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)11, (int)r["tcp_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)11, (int)r["tcp_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x05, (byte)12, (int)r["udp_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)12, (int)r["udp_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)13, (int)r["multicast_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)13, (int)r["multicast_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)14, r["wan_ip_addr"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)14, r["wan_ip_addr"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                     
-                    mybyte = GetByteData((byte)0x05, (byte)15, (int)r["wan_webs_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)15, (int)r["wan_webs_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)16, (int)r["wan_tcp_port"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)16, (int)r["wan_tcp_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)17, (int)r["wan_udp_port"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x05, (byte)18, (Int16)r["network_id"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)17, (int)r["wan_udp_port"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x05, (byte)19, (Byte)r["fs"]);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)18, (Int16)r["network_id"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)20, (Int16)r["len"]);
+
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)19, (Byte)r["fs"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)20, (Int16)r["len"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                     // The text of range is written, not a number.
-                    mybyte = GetByteData((byte)0x05, (byte)21, r["range"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)21, r["range"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                     
                     // The eight BGM input numbers are written as text, as parameters 22 to 29.
-                    mybyte = GetByteData((byte)0x05, (byte)22, r["bgm_input_no1"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)22, r["bgm_input_no1"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)23, r["bgm_input_no2"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)23, r["bgm_input_no2"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)24, r["bgm_input_no3"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)24, r["bgm_input_no3"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)25, r["bgm_input_no4"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)25, r["bgm_input_no4"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)26, r["bgm_input_no5"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)26, r["bgm_input_no5"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)27, r["bgm_input_no6"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)27, r["bgm_input_no6"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)28, r["bgm_input_no7"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)28, r["bgm_input_no7"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)29, r["bgm_input_no8"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)29, r["bgm_input_no8"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // These two values are written as the string form of whatever the column
                     // holds. A bool column, for example, gives "True" or "False", not a flag byte.
-                    mybyte = GetByteData((byte)0x05, (byte)30, r["is_receive_multicast"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)30, r["is_receive_multicast"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x05, (byte)31, r["is_connectable"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Equipment, (byte)31, r["is_connectable"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
                 mybyte = null;
@@ -672,85 +672,85 @@ namespace ConfigurationSoft
                 foreach (DataRow r in data)
                 {
                     //record typeの書き込み
-                    ms.WriteByte(0x06);
+                    ms.WriteByte((byte)DBTable.Func);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
                     ms.WriteByte(0x00);
 
                     //書き込みパラメータ
-                    mybyte = GetByteData((byte)0x06, (byte)1, r["system_name"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)1, r["system_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)2, r["pk"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)2, r["pk"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)3, (Int16)r["id"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)3, (Int16)r["id"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // The transfer time window in parameters 6 and 7 is written as text, the same
                     // way as the trigger window in parameters 21 and 22.
-                    mybyte = GetByteData((byte)0x06, (byte)4, (bool)r["is_abs_xfer"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)4, (bool)r["is_abs_xfer"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)5, (bool)r["is_time_xfer"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)5, (bool)r["is_time_xfer"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)6, r["abs_xfer_start_time"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)6, r["abs_xfer_start_time"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)7, r["abs_xfer_end_time"].ToString());
-                    ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x06, (byte)8, (bool)r["is_busy_xfer"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)9, (bool)r["is_no_ans_xfer"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)10, (Int16)r["no_ans_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)7, r["abs_xfer_end_time"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x06, (byte)11, (Int16)r["alert_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)8, (bool)r["is_busy_xfer"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)12, (Int16)r["cnv_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)9, (bool)r["is_no_ans_xfer"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x06, (byte)13, r["pag_answer_mode"].ToString());
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)14, r["pag_priority_mode"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)10, (Int16)r["no_ans_time"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x06, (byte)15, (bool)r["is_pag_signal"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)11, (Int16)r["alert_time"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)16, (Int16)r["pag_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)12, (Int16)r["cnv_time"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)13, r["pag_answer_mode"].ToString());
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)14, r["pag_priority_mode"].ToString());
+                    ms.Write(mybyte, 0, mybyte.Length);
+
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)15, (bool)r["is_pag_signal"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)16, (Int16)r["pag_time"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                     // oneshot_time and pag_delay are unboxed as byte. The other durations here are
                     // unboxed as Int16, so each column's type must match its cast.
-                    mybyte = GetByteData((byte)0x06, (byte)17, (Byte)r["oneshot_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)17, (Byte)r["oneshot_time"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)18, r["calling_party_indication_mode"].ToString());
-                    ms.Write(mybyte, 0, mybyte.Length);
-
-                    mybyte = GetByteData((byte)0x06, (byte)19, r["ds_out_mode"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)18, r["calling_party_indication_mode"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x06, (byte)20, (bool)r["is_enable_time_trigger"]);
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)21, r["trigger_start_time"].ToString());
-                    ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)22, r["trigger_end_time"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)19, r["ds_out_mode"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x06, (byte)23, (Int16)r["trigger_mon_time"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)20, (bool)r["is_enable_time_trigger"]);
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)24, (Byte)r["pag_delay"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)21, r["trigger_start_time"].ToString());
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)22, r["trigger_end_time"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
 
-                    mybyte = GetByteData((byte)0x06, (byte)25, (bool)r["is_enable_input_pag_priority"]);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)23, (Int16)r["trigger_mon_time"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)24, (Byte)r["pag_delay"]);
+                    ms.Write(mybyte, 0, mybyte.Length);
+
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)25, (bool)r["is_enable_input_pag_priority"]);
                     ms.Write(mybyte, 0, mybyte.Length);
 
                     // The extended DS output modes 2 to 5 are written as text, as parameters 26 to
                     // 29.
-                    mybyte = GetByteData((byte)0x06, (byte)26, r["ds_ext_out_mode2"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)26, r["ds_ext_out_mode2"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)27, r["ds_ext_out_mode3"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)27, r["ds_ext_out_mode3"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)28, r["ds_ext_out_mode4"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)28, r["ds_ext_out_mode4"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
-                    mybyte = GetByteData((byte)0x06, (byte)29, r["ds_ext_out_mode5"].ToString());
+                    mybyte = GetByteData((byte)DBTable.Func, (byte)29, r["ds_ext_out_mode5"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
                 mybyte = null;
