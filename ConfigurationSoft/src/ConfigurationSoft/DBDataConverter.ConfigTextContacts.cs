@@ -570,8 +570,7 @@ namespace ConfigurationSoft
                             break;
                     }
 
-                    int IP200SET_STA = (int)stItem["ch_insel1_stano"];
-                    result += "conversation_sta_no=" + (int)IP200SET_STA + "\r\n";
+                    result += "conversation_sta_no=" + (int)stItem["ch_insel1_stano"] + "\r\n";
 
                     if ((bool)stItem["ch_insel1_isIP1"])
                     {
@@ -763,8 +762,7 @@ namespace ConfigurationSoft
                             break;
                     }
 
-                    int IP200SET_STA = (int)stItem["ch_insel1_stano"];
-                    result += "conversation_sta_no=" + (int)IP200SET_STA + "\r\n";
+                    result += "conversation_sta_no=" + (int)stItem["ch_insel1_stano"] + "\r\n";
 
                     if ((bool)stItem["ch_insel1_isIP1"])
                     {

@@ -75,7 +75,6 @@ namespace ConfigurationSoft
                 }
 
                 //バイト配列に変換
-                readByte = null;
                 readByte = new byte[writer.Length];
                 _ = writer.Seek(0, SeekOrigin.Begin);
                 _ = writer.Read(readByte, 0, (int)writer.Length);
@@ -132,7 +131,6 @@ namespace ConfigurationSoft
                 }
 
                 //バイト配列に変換
-                readByte = null;
                 readByte = new byte[writer.Length];
                 _ = writer.Seek(0, SeekOrigin.Begin);
                 _ = writer.Read(readByte, 0, (int)writer.Length);
@@ -187,7 +185,6 @@ namespace ConfigurationSoft
                 }
 
                 //バイト配列に変換
-                readByte = null;
                 readByte = new byte[writer.Length];
                 _ = writer.Seek(0, SeekOrigin.Begin);
                 _ = writer.Read(readByte, 0, (int)writer.Length);
@@ -245,7 +242,6 @@ namespace ConfigurationSoft
                 }
 
                 //バイト配列に変換
-                readByte = null;
                 readByte = new byte[writer.Length];
                 _ = writer.Seek(0, SeekOrigin.Begin);
                 _ = writer.Read(readByte, 0, (int)writer.Length);
@@ -314,7 +310,6 @@ namespace ConfigurationSoft
                 writer.WriteByte(0);
             }
 
-            tempValue = null;
             tempValue = new byte[writer.Length];
             _ = writer.Seek(0, SeekOrigin.Begin);
             _ = writer.Read(tempValue, 0, (int)writer.Length);
@@ -349,7 +344,6 @@ namespace ConfigurationSoft
             tempValue = BitConverter.GetBytes(value);
             writer.Write(tempValue, 0, tempValue.Length);
 
-            tempValue = null;
             tempValue = new byte[writer.Length];
             _ = writer.Seek(0, SeekOrigin.Begin);
             _ = writer.Read(tempValue, 0, (int)writer.Length);
@@ -385,7 +379,6 @@ namespace ConfigurationSoft
 
             writer.Write(tempValue, 0, 1);
 
-            tempValue = null;
             tempValue = new byte[writer.Length];
             _ = writer.Seek(0, SeekOrigin.Begin);
             _ = writer.Read(tempValue, 0, (int)writer.Length);
@@ -419,7 +412,6 @@ namespace ConfigurationSoft
 
             writer.Write(tempValue, 0, tempValue.Length);
 
-            tempValue = null;
             tempValue = new byte[writer.Length];
             _ = writer.Seek(0, SeekOrigin.Begin);
             _ = writer.Read(tempValue, 0, (int)writer.Length);
@@ -454,7 +446,6 @@ namespace ConfigurationSoft
 
             writer.Write(tempValue, 0, tempValue.Length);
 
-            tempValue = null;
             tempValue = new byte[writer.Length];
             _ = writer.Seek(0, SeekOrigin.Begin);
             _ = writer.Read(tempValue, 0, (int)writer.Length);

@@ -100,11 +100,7 @@ namespace ConfigurationSoft
             // Only the presence of a Func row is checked. When none exists for this system and id,
             // nothing at all is changed.
             DataRow[] dr = DB.Func.Select("system_name = '" + SystemName.Replace("'", "''") + "' and id = " + id.ToString());
-            if (dr.Count() > 0)
-            {
-                dr.ElementAt(0);
-            }
-            else
+            if (dr.Count() == 0)
             {
                 return;
             }
@@ -242,11 +238,11 @@ namespace ConfigurationSoft
         {
             if (string.Compare(val, "ONESHOT",true) == 0)
             {
-                return (byte)2;
+                return 2;
             }
             else
             {
-                return (byte)1;
+                return 1;
             }
         }
         /// <summary>
@@ -1022,8 +1018,6 @@ namespace ConfigurationSoft
                 string sourcefile = dr["sound_path"].ToString();
                 if (File.Exists(sourcefile))
                 {
-                    string temp = Path.GetFileName(sourcefile);
-                    
                     filedata = File.ReadAllBytes(sourcefile);
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using ConfigurationSoft;
 
 namespace ConfigurationSoft
 {
@@ -79,7 +78,7 @@ namespace ConfigurationSoft
                         // The column number comes from the code's offset from In1PagId. For
                         // example, In3PagId - In1PagId + 1 = 3 gives "in3_pag_id". This only holds
                         // while In1PagId through In8PagId stay consecutive in the enum.
-                        string key = "in" + ((DBMigratePI8Record.AF)obj[i] - DBMigratePI8Record.AF.In1PagId + (int)1).ToString() + "_pag_id";
+                        string key = "in" + ((DBMigratePI8Record.AF)obj[i] - DBMigratePI8Record.AF.In1PagId + 1).ToString() + "_pag_id";
                         row[key] =BitConverter.ToInt16(data[i], 0);
                         break;
                     case (byte)DBMigratePI8Record.AF.ScheduleId:
@@ -107,7 +106,7 @@ namespace ConfigurationSoft
                         // Same offset rule as the input keys. For example, Sig9Time - Sig1Time + 1
                         // = 9 gives "sig9_time", so Sig1Time through Sig9Time must stay
                         // consecutive.
-                        string key2 = "sig" + ((DBMigratePI8Record.AF)obj[i] - DBMigratePI8Record.AF.Sig1Time + (int)1).ToString() + "_time";
+                        string key2 = "sig" + ((DBMigratePI8Record.AF)obj[i] - DBMigratePI8Record.AF.Sig1Time + 1).ToString() + "_time";
                         row[key2] = System.BitConverter.ToInt16(data[i], 0);
                         break;
                     case (byte)DBMigratePI8Record.AF.ExtCtrlId:
@@ -179,7 +178,7 @@ namespace ConfigurationSoft
                         // The number is appended with no suffix. For example, ExtTimerPagId10 -
                         // ExtTimerPagId1 + 1 = 10 gives "ext_timer_pag_id10". The ten codes must
                         // stay consecutive.
-                        string key = "ext_timer_pag_id" + ((DBMigratePI8Record.AFExternalCtrl)obj[i] - DBMigratePI8Record.AFExternalCtrl.ExtTimerPagId1 + (int)1).ToString();
+                        string key = "ext_timer_pag_id" + ((DBMigratePI8Record.AFExternalCtrl)obj[i] - DBMigratePI8Record.AFExternalCtrl.ExtTimerPagId1 + 1).ToString();
                         row[key] = BitConverter.ToInt16(data[i], 0);
                         break;
                 }
@@ -385,7 +384,7 @@ namespace ConfigurationSoft
                     case (byte)DBMigratePI8Record.CO.DilMemberSta3:
                         // For example, DilMemberSta2 - DilMemberSta1 + 1 = 2 gives
                         // "dil_member_sta2". The three codes must stay consecutive.
-                        string key = "dil_member_sta" + ((DBMigratePI8Record.CO)obj[i] - DBMigratePI8Record.CO.DilMemberSta1 + (int)1).ToString();
+                        string key = "dil_member_sta" + ((DBMigratePI8Record.CO)obj[i] - DBMigratePI8Record.CO.DilMemberSta1 + 1).ToString();
                         row[key] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.CO.IsEnableCOPasswd:
@@ -575,7 +574,7 @@ namespace ConfigurationSoft
                     case (byte)DBMigratePI8Record.Equipment.BgmInputNo8:
                         // For example, BgmInputNo8 - BgmInputNo1 + 1 = 8 gives "bgm_input_no8".
                         // The eight codes must stay consecutive.
-                        string key = "bgm_input_no" + ((DBMigratePI8Record.Equipment)obj[i] - DBMigratePI8Record.Equipment.BgmInputNo1 + (int)1).ToString();
+                        string key = "bgm_input_no" + ((DBMigratePI8Record.Equipment)obj[i] - DBMigratePI8Record.Equipment.BgmInputNo1 + 1).ToString();
                         row[key] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     // Input may lack this code. The column then keeps whatever default the table
@@ -642,13 +641,13 @@ namespace ConfigurationSoft
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.Line16:
                         // For example, Line16 - Line1 + 1 = 16 gives "line16". Line1 through
                         // Line16 must stay consecutive. Any nonzero first byte reads as true.
-                        string key = "line" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.Line1 + (int)1).ToString();
+                        string key = "line" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.Line1 + 1).ToString();
                         row[key] = System.BitConverter.ToBoolean(data[i],0);
                         break;
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.PA1:
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.PA2:
                         // PA1 and PA2 map to "pa1" and "pa2" by the same offset rule.
-                        string key2 = "pa" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.PA1 + (int)1).ToString();
+                        string key2 = "pa" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.PA1 + 1).ToString();
                         row[key2] = System.BitConverter.ToBoolean(data[i],0);
                         break;
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.Contact1:
@@ -669,7 +668,7 @@ namespace ConfigurationSoft
                     case (byte)DBMigratePI8Record.EquipmentPagSetting.Contact16:
                         // For example, Contact5 - Contact1 + 1 = 5 gives "contact5". The sixteen
                         // codes must stay consecutive.
-                        string key3 = "contact" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.Contact1 + (int)1).ToString();
+                        string key3 = "contact" + ((DBMigratePI8Record.EquipmentPagSetting)obj[i] - DBMigratePI8Record.EquipmentPagSetting.Contact1 + 1).ToString();
                         row[key3] = System.BitConverter.ToBoolean(data[i], 0);
                         break;
                 }
@@ -857,7 +856,7 @@ namespace ConfigurationSoft
                         // For example, Syn12DestIp - Syn1DestIp + 1 = 12 gives "syn12_dest_ip".
                         // The IP codes and the port codes below are two separate consecutive runs,
                         // and each run is offset from its own first code.
-                        string key = "syn" + ((DBMigratePI8Record.SamplingAdjust)obj[i] - DBMigratePI8Record.SamplingAdjust.Syn1DestIp + (int)1).ToString() + "_dest_ip";
+                        string key = "syn" + ((DBMigratePI8Record.SamplingAdjust)obj[i] - DBMigratePI8Record.SamplingAdjust.Syn1DestIp + 1).ToString() + "_dest_ip";
                         row[key] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                     case (byte)DBMigratePI8Record.SamplingAdjust.Syn1DestPort:
@@ -876,7 +875,7 @@ namespace ConfigurationSoft
                     case (byte)DBMigratePI8Record.SamplingAdjust.Syn14DestPort:
                     case (byte)DBMigratePI8Record.SamplingAdjust.Syn15DestPort:
                     case (byte)DBMigratePI8Record.SamplingAdjust.Syn16DestPort:
-                        string key2 = "syn" + ((DBMigratePI8Record.SamplingAdjust)obj[i] - DBMigratePI8Record.SamplingAdjust.Syn1DestPort + (int)1).ToString() + "_dest_port";
+                        string key2 = "syn" + ((DBMigratePI8Record.SamplingAdjust)obj[i] - DBMigratePI8Record.SamplingAdjust.Syn1DestPort + 1).ToString() + "_dest_port";
                         // Ports are 32-bit values and need 4 bytes each. Fewer than 4 bytes
                         // throws.
                         row[key2] = System.BitConverter.ToInt32(data[i],0);
@@ -947,7 +946,7 @@ namespace ConfigurationSoft
                         // The LineStaN codes fill the "mon_grp_staN" columns, not columns named
                         // after the code. For example, LineSta4 - LineSta1 + 1 = 4 gives
                         // "mon_grp_sta4".
-                        string key = "mon_grp_sta" + ((DBMigratePI8Record.ScanMonitorGroup)obj[i] - DBMigratePI8Record.ScanMonitorGroup.LineSta1 + (int)1).ToString();
+                        string key = "mon_grp_sta" + ((DBMigratePI8Record.ScanMonitorGroup)obj[i] - DBMigratePI8Record.ScanMonitorGroup.LineSta1 + 1).ToString();
                         row[key] = System.Text.Encoding.UTF8.GetString(data[i]);
                         break;
                 }

@@ -20,7 +20,7 @@ namespace ConfigurationSoft
             {
                 // A tag 0 after the first entry closes the record built so far. The first record
                 // has no earlier row, so it is only started and never added here.
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.Station.Rows.Add(station);
                     station = DB.Station.NewRow();
@@ -28,7 +28,7 @@ namespace ConfigurationSoft
                 // This is deliberately not an else branch. Every record start, including the first
                 // one, gets these defaults before its tagged fields are read. A later tag can
                 // overwrite a default, and any default without a matching tag stays in the row.
-                if (obj[i] == (byte)0)
+                if (obj[i] == 0)
                 {
                     station["mpag_priority_order"] = "FIRST_ORDER";
                     station["is_enable_internal_eout"] = false;
@@ -279,7 +279,7 @@ namespace ConfigurationSoft
             for (int i = 0; i < obj.Count; i++)
             {
                 // At index 0, a tag 0 falls into the switch, matches no case, and does nothing.
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.TimeEvent.Rows.Add(TimeEvent);
                     TimeEvent = DB.TimeEvent.NewRow();
@@ -355,7 +355,7 @@ namespace ConfigurationSoft
             DataRow Transfer = DB.Transfer.NewRow();
             for (int i = 0; i < obj.Count; i++)
             {
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.Transfer.Rows.Add(Transfer);
                     Transfer = DB.Transfer.NewRow();
@@ -408,7 +408,7 @@ namespace ConfigurationSoft
             stationIP2015ST["ch_insel2_isplayrandom"] = 0;
             for (int i = 0; i < obj.Count; i++)
             {
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.StationIP2015ST.Rows.Add(stationIP2015ST);
                     stationIP2015ST = DB.StationIP2015ST.NewRow();
@@ -551,7 +551,7 @@ namespace ConfigurationSoft
                 sta["priority"] = priority;
                 sta["is_IP2015ST"] = isIP2015;
                 sta["ip200_no"] = ip200no;
-                sta["paging_isspeaker"] = isspeaker; ;
+                sta["paging_isspeaker"] = isspeaker;
                 sta["paging_isip200_1"] = isip200_1;
                 sta["paging_isip200_2"] = isip200_2;
                 sta["mp3_volume"] = mp3_volume;
@@ -582,7 +582,7 @@ namespace ConfigurationSoft
             {
                 // The locals go back to the defaults after a record is applied, so a field missing
                 // from a later record takes the default, not the previous record's value.
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     UpdateStationRow(id, sys_name, priority, is_IP2015ST, ip200_no, paging_isspeaker, paging_isip200_1, paging_isip200_2, mp3_volume, mp3_playmode, mp3_playtimes);
                     id = 0;
@@ -616,7 +616,7 @@ namespace ConfigurationSoft
                             is_IP2015ST = Convert.ToBoolean(data[i].ElementAt(0));
                             break;
                         case (byte)5:
-                            ip200_no = Convert.ToByte(data[i].ElementAt(0));
+                            ip200_no = data[i].ElementAt(0);
                             break;
                         case (byte)6:
                             paging_isspeaker = Convert.ToBoolean(data[i].ElementAt(0));
@@ -634,12 +634,12 @@ namespace ConfigurationSoft
                             mp3_volume = BitConverter.ToInt32(data[i], 0);
                             break;
                         case (byte)10:
-                            mp3_playmode = Convert.ToInt32(data[i].ElementAt(0));
+                            mp3_playmode = data[i].ElementAt(0);
                             break;
                         case (byte)11:
                             // A single byte allows play counts only from 0 to 255. The default of
                             // 0xff is the largest value possible.
-                            mp3_playtimes = Convert.ToInt32(data[i].ElementAt(0));
+                            mp3_playtimes = data[i].ElementAt(0);
                             break;
                     }
                 }
@@ -659,7 +659,7 @@ namespace ConfigurationSoft
             DataRow playFile = DB.PlayFile.NewRow();
             for (int i = 0; i < obj.Count; i++)
             {
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.PlayFile.Rows.Add(playFile);
                     playFile = DB.PlayFile.NewRow();
@@ -701,7 +701,7 @@ namespace ConfigurationSoft
             DataRow playFileList = DB.PlayFileList.NewRow();
             for (int i = 0; i < obj.Count; i++)
             {
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.PlayFileList.Rows.Add(playFileList);
                     playFileList = DB.PlayFileList.NewRow();
@@ -745,7 +745,7 @@ namespace ConfigurationSoft
             DataRow playFileRelation = DB.PlayFileRelation.NewRow();
             for (int i = 0; i < obj.Count; i++)
             {
-                if (obj[i] == (byte)0 && i > 0)
+                if (obj[i] == 0 && i > 0)
                 {
                     DB.PlayFileRelation.Rows.Add(playFileRelation);
                     playFileRelation = DB.PlayFileRelation.NewRow();
@@ -818,12 +818,10 @@ namespace ConfigurationSoft
                         if (eqRow.Count() != 0 && samplingRow.Count() != 0)
                         {
                             DataRow eqset = eqRow.ElementAt(0);
-                            DataRow sampling = samplingRow.ElementAt(0);
-                            string strmsg = "";
 
                             // The sections are always written in this order: header, function,
                             // contact outputs, contact inputs.
-                            strmsg = GetFileHeader();
+                            string strmsg = GetFileHeader();
                             strmsg += GetFunction(eqset);
                             strmsg += GetContactout(eqset);
                             strmsg += GetContactin(eqset);

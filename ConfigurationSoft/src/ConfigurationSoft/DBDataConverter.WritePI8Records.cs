@@ -83,7 +83,6 @@ namespace ConfigurationSoft
                     bytebuf = GetByteData((byte)DBTable.SamplingAdjust, 5, row["syn_source"].ToString()); mstrm.Write(bytebuf, 0, bytebuf.Length);
                     bytebuf = GetByteData((byte)DBTable.SamplingAdjust, 6, row["syn_multi"].ToString()); mstrm.Write(bytebuf, 0, bytebuf.Length);
                 }
-                bytebuf = null;
                 // The buffer is sized from the stream length, and the cast to int in Read limits
                 // one category to what fits in an int.
                 bytebuf = new byte[mstrm.Length];
@@ -162,7 +161,6 @@ namespace ConfigurationSoft
                     bytebuf = GetByteData((byte)DBTable.EquipmentPagSetting, 37, (bool)row["contact15"]); mstrm.Write(bytebuf, 0, bytebuf.Length);
                     bytebuf = GetByteData((byte)DBTable.EquipmentPagSetting, 38, (bool)row["contact16"]); mstrm.Write(bytebuf, 0, bytebuf.Length);
                 }
-                bytebuf = null;
                 bytebuf = new byte[mstrm.Length];
                 mstrm.Seek(0, SeekOrigin.Begin);
                 mstrm.Read(bytebuf, 0, (int)mstrm.Length);
@@ -280,7 +278,6 @@ namespace ConfigurationSoft
                     bytebuf = GetByteData((byte)DBTable.Station, 76, row["ein_dial"].ToString()); mstrm.Write(bytebuf, 0, bytebuf.Length);
                     bytebuf = GetByteData((byte)DBTable.Station, 77, (byte)row["second_call_level"]); mstrm.Write(bytebuf, 0, bytebuf.Length);
                 }
-                bytebuf = null;
                 bytebuf = new byte[mstrm.Length];
                 mstrm.Seek(0, SeekOrigin.Begin);
                 mstrm.Read(bytebuf, 0, (int)mstrm.Length);
@@ -350,7 +347,6 @@ namespace ConfigurationSoft
                 }
                 // Reading the stream back happens after every row, so one buffer holds all AF
                 // records in pk order.
-                bytebuf = null;
                 bytebuf = new byte[mstrm.Length];
                 mstrm.Seek(0, SeekOrigin.Begin);
                 mstrm.Read(bytebuf, 0, (int)mstrm.Length);

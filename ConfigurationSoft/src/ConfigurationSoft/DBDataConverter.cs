@@ -123,7 +123,6 @@ namespace ConfigurationSoft
 
                 // Copies the whole stream back out from the start. The length is cast to int, so
                 // output of 2 GB or more cannot be returned this way.
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -249,7 +248,6 @@ namespace ConfigurationSoft
                     #endregion
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -339,7 +337,6 @@ namespace ConfigurationSoft
                     ms.Write(byte_array, 0, byte_array.Length);
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -382,14 +379,12 @@ namespace ConfigurationSoft
                         (byte)3, (short)r["id"]);
                     ms.Write(byte_array, 0, byte_array.Length);
 
-                    // The (string) cast on a ToString result has no effect. The value goes out as
-                    // text, the same as the other string fields.
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_CO,
-                        (byte)4, (string)r["audio_in_mode"].ToString());
+                        (byte)4, r["audio_in_mode"].ToString());
                     ms.Write(byte_array, 0, byte_array.Length);
 
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_CO,
-                        (byte)5, (string)r["audio_out_mode"].ToString());
+                        (byte)5, r["audio_out_mode"].ToString());
                     ms.Write(byte_array, 0, byte_array.Length);
 
                     byte_array = GetByteData((byte)SYS_DB_CMD.DB_CMD_APP_SET_CO,
@@ -453,7 +448,6 @@ namespace ConfigurationSoft
                     ms.Write(byte_array, 0, byte_array.Length);
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -559,7 +553,6 @@ namespace ConfigurationSoft
                     ms.Write(byte_array, 0, byte_array.Length);
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -626,7 +619,6 @@ namespace ConfigurationSoft
 
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -744,7 +736,6 @@ namespace ConfigurationSoft
                     ms.Write(byte_array, 0, byte_array.Length);
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -819,7 +810,6 @@ namespace ConfigurationSoft
 
                 }
 
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);
@@ -1011,7 +1001,6 @@ namespace ConfigurationSoft
 
                 // The stream is copied into an array of exactly its length. Results of 2 GB or
                 // more do not fit the int cast.
-                byte_array = null;
                 byte_array = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(byte_array, 0, (int)ms.Length);

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.IO;
-using System.Linq;
 using System.Windows;
 using System.Data;
 
@@ -60,11 +59,6 @@ namespace ConfigurationSoft
                     byte[] mybyte = null;
                     var ms = new MemoryStream();
                     var outputheader = new byte[32];
-                    // New byte arrays already start at zero. This loop makes it explicit that
-                    // every header byte not set below is zero: bytes 2 to 7, and any date bytes
-                    // left over after the text ends.
-                    for (int i = 0; i < 32; i++) 
-                    { outputheader[i] = (byte)0; }
                     // Bytes 0 and 1 are fixed header values and are written on every call.
                     outputheader[0] = 0x01;
                     outputheader[1] = 0x02;
@@ -187,7 +181,6 @@ namespace ConfigurationSoft
                     // Copies the stream contents into an exactly sized array. Seek must come
                     // before Read, because after the writes the position is at the end and Read
                     // would return nothing.
-                    mybyte = null;
                     mybyte = new byte[ms.Length];
                     ms.Seek(0, SeekOrigin.Begin);
                     ms.Read(mybyte, 0, (int)ms.Length);
@@ -274,7 +267,6 @@ namespace ConfigurationSoft
                 mybyte = GetByteData((byte)DBTable.SystemInfo, (byte)17, (Byte)r["siren_no"]);
                 ms.Write(mybyte, 0, mybyte.Length);
 
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);
@@ -317,7 +309,6 @@ namespace ConfigurationSoft
                     mybyte = GetByteData((byte)DBTable.Paging, (byte)4, r["pag_name"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);
@@ -425,7 +416,6 @@ namespace ConfigurationSoft
                     mybyte = GetByteData((byte)DBTable.BlockingGroup, (byte)34, (bool)r["grp31"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);
@@ -533,7 +523,6 @@ namespace ConfigurationSoft
                     mybyte = GetByteData((byte)DBTable.BlockingPaging, (byte)34, (bool)r["grp31"]);
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);
@@ -645,7 +634,6 @@ namespace ConfigurationSoft
                     mybyte = GetByteData((byte)DBTable.Equipment, (byte)31, r["is_connectable"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);
@@ -753,7 +741,6 @@ namespace ConfigurationSoft
                     mybyte = GetByteData((byte)DBTable.Func, (byte)29, r["ds_ext_out_mode5"].ToString());
                     ms.Write(mybyte, 0, mybyte.Length);
                 }
-                mybyte = null;
                 mybyte = new byte[ms.Length];
                 ms.Seek(0, SeekOrigin.Begin);
                 ms.Read(mybyte, 0, (int)ms.Length);

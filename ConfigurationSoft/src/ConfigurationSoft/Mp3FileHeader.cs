@@ -22,17 +22,14 @@ namespace ConfigurationSoft
         {
             // Every newly created header carries this version value. SetHeader overwrites it with
             // the value read from the input.
-            ver = (UInt32)0xFFFFFFF1;
+            ver = 0xFFFFFFF1;
         }
         /// <summary>
         /// 获取语音文件HEADER
         /// </summary>
         public byte[] GetHeader()
         {
-            // A new array is already zero-filled, so the Array.Clear call is redundant. The zero
-            // fill is what pads the unused tag and name bytes.
             byte[] headerAry = new byte[DBDataConverter.MP3HeaderSize];
-            Array.Clear(headerAry, 0, headerAry.Length);
             tag = Encoding.Default.GetBytes("MP3");
             Array.Copy(tag, 0, headerAry, 0, tag.Length);
             Array.Copy(BitConverter.GetBytes(ver), 0, headerAry, 16, 4);

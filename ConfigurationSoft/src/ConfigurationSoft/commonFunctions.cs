@@ -200,9 +200,7 @@ namespace ConfigurationSoft
 		/// <returns>IPアドレスの区分種類</returns>
 		public int CheckIPAddress(string ipv6Address)
 		{
-			int ret = 0;
-
-			return ret;			// 現在は、ダミー
+			return 0;			// 現在は、ダミー
 		}
 
 		/// <summary>
@@ -838,8 +836,7 @@ namespace ConfigurationSoft
 				{
 					short id = (short)dr["id"];
 					byte line_no = (byte)dr["line_no"];
-					string reString = id.ToString() + ':' + line_no.ToString();
-					return reString;
+					return id.ToString() + ':' + line_no.ToString();
 				}
 			}
 			return "";
@@ -856,8 +853,7 @@ namespace ConfigurationSoft
 			DataRow[] hit = StationDataOfDataSet.Select("system_name = '" + EscapeFilterValue(systemName) + "' and id = " + val.ID.ToString() + " and line_no = " + val.otherNo.ToString());
 			if (hit.Count() != 0)
 			{
-				int reInt = (int)hit.ElementAt(0)["sta_no"];
-				return reInt;
+				return (int)hit.ElementAt(0)["sta_no"];
 			}
 			return -1;
 		}
@@ -902,7 +898,7 @@ namespace ConfigurationSoft
 				}
 				else
 				{
-					pCode[i] = (char)('\0');
+					pCode[i] = '\0';
 				}
 
 				if (i < key.Length)
@@ -911,7 +907,7 @@ namespace ConfigurationSoft
 				}
 				else
 				{
-					kCode[i] = (char)('\0');
+					kCode[i] = '\0';
 				}
 			}
 
@@ -938,10 +934,10 @@ namespace ConfigurationSoft
 
 			for (i = 0; i < 4; i++)
 			{
-				e[i] = (((int)eCode[i * 4] & 0xFF) << 24)
-						| (((int)eCode[i * 4 + 1] & 0xFF) << 16)
-						| (((int)eCode[i * 4 + 2] & 0xFF) << 8)
-						| ((int)eCode[i * 4 + 3] & 0xFF);
+				e[i] = ((eCode[i * 4] & 0xFF) << 24)
+						| ((eCode[i * 4 + 1] & 0xFF) << 16)
+						| ((eCode[i * 4 + 2] & 0xFF) << 8)
+						| (eCode[i * 4 + 3] & 0xFF);
 			}
 
 			string retString = String.Format("{0, 10:D10}", e[0]) + String.Format("{0, 10:D10}", e[1])
@@ -991,7 +987,7 @@ namespace ConfigurationSoft
 				}
 				else
 				{
-					kCode[i] = (char)('\0');
+					kCode[i] = '\0';
 				}
 			}
 
