@@ -774,7 +774,7 @@ namespace ConfigurationSoft
             {
                 DataRow pfdr = DB.PlayFile.NewRow();
                 pfdr["sta_id"] = sta_id;
-                pfdr["system_name"] = SystemName; ;
+                pfdr["system_name"] = SystemName;
                 pfdr["name"] = filealias;
                 pfdr["memo"] = filememo;
                 pfdr["sound_path"] = GetSystemPlayPath(sta_id) + "\\" + filename;
