@@ -519,15 +519,15 @@ namespace IP_ST2015_Setting_Software
                 if (dgvPlayfiles.IsCurrentCellDirty)
                 {
                     dgvPlayfiles.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    int n = dgvPlayfiles.CurrentCell.RowIndex;
-                    int c = dgvPlayfiles.CurrentCell.ColumnIndex;
-                    if (n >= 0 && c == 0)
+                    int rowIndex = dgvPlayfiles.CurrentCell.RowIndex;
+                    int columnIndex = dgvPlayfiles.CurrentCell.ColumnIndex;
+                    if (rowIndex >= 0 && columnIndex == 0)
                     {
-                        string fileid = dgvPlayfiles.Rows[n].Cells["pk"].Value.ToString();
-                        string staid = dgvPlayfiles.Rows[n].Cells["sta_id"].Value.ToString();
+                        string fileid = dgvPlayfiles.Rows[rowIndex].Cells["pk"].Value.ToString();
+                        string staid = dgvPlayfiles.Rows[rowIndex].Cells["sta_id"].Value.ToString();
                         string eq_playid = staid + ":" + fileid;
 
-                        if (Convert.ToBoolean(dgvPlayfiles.Rows[n].Cells[0].Value))
+                        if (Convert.ToBoolean(dgvPlayfiles.Rows[rowIndex].Cells[0].Value))
                         {
                             _arrUnCheckedFile.Remove(eq_playid);
                         }
@@ -615,17 +615,17 @@ namespace IP_ST2015_Setting_Software
 
         private void UpdateChkSelectAllStatus()
         {
-            int j = 0;
+            int checkedCount = 0;
             foreach (DataGridViewRow r in dgvPlayfiles.Rows)
             {
                 int i = r.Index;
                 if (Convert.ToBoolean(dgvPlayfiles.Rows[i].Cells[0].Value))
                 {
-                    j++;
+                    checkedCount++;
                 }
             }
             // With zero files the count is 0 == 0, so "Select All" shows as ticked.
-            if (j == dgvPlayfiles.Rows.Count)
+            if (checkedCount == dgvPlayfiles.Rows.Count)
             {
                 chkSelectAll.Checked = true;
             }

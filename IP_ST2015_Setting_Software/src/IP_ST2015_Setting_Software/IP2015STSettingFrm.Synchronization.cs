@@ -399,10 +399,10 @@ namespace IP_ST2015_Setting_Software
                         else
                         {
                             // When the target has no row for this channel, a new row is built with
-                            // GetNewStationIP2015 and added. The contact fields below then
+                            // SetNewStationIP2015Defaults and added. The contact fields below then
                             // overwrite it, so the copy still completes.
                             syncChRow = dllIP2DB.ip2.DB.StationIP2015ST.NewRow();
-                            GetNewStationIP2015(syncChRow, sta_id, ch_no);
+                            SetNewStationIP2015Defaults(syncChRow, sta_id, ch_no);
                             dllIP2DB.ip2.DB.StationIP2015ST.Rows.Add(syncChRow);
                         }
                         if (syncChRow != null)
@@ -460,7 +460,7 @@ namespace IP_ST2015_Setting_Software
                             // When the target has no row for this channel, a row is created,
                             // exactly as for contact input.
                             syncChRow = dllIP2DB.ip2.DB.StationIP2015ST.NewRow();
-                            GetNewStationIP2015(syncChRow, sta_id, ch_no);
+                            SetNewStationIP2015Defaults(syncChRow, sta_id, ch_no);
                             dllIP2DB.ip2.DB.StationIP2015ST.Rows.Add(syncChRow);
                         }
                         if (syncChRow != null)
@@ -672,23 +672,22 @@ namespace IP_ST2015_Setting_Software
                 foreach (DataRow findRow in findRows)
                 {
                     // A relation's list_pk is looked up in the playlist key map and its file_pk in
-                    // the file key map. The first variable holds the new playlist key and the
-                    // second the new file key.
-                    string syncFilePK = FindSyncPK(listRlt, findRow["list_pk"].ToString());
-                    string syncListPK = FindSyncPK(fileRlt, findRow["file_pk"].ToString());
+                    // the file key map.
+                    string syncListPK = FindSyncPK(listRlt, findRow["list_pk"].ToString());
+                    string syncFilePK = FindSyncPK(fileRlt, findRow["file_pk"].ToString());
 
                     // A relation is copied only when both its playlist and its file have a copy on
                     // the target. If either lookup returns empty, that relation is dropped rather
                     // than left pointing at the source station's rows.
-                    if (!string.IsNullOrEmpty(syncFilePK) && !string.IsNullOrEmpty(syncListPK))
+                    if (!string.IsNullOrEmpty(syncListPK) && !string.IsNullOrEmpty(syncFilePK))
                     {
                         DataRow row = dllIP2DB.ip2.DB.PlayFileRelation.NewRow();
                         // Set Primary Key
                         row["sta_id"] = sta_id;
                         row["system_name"] = SystemName;
                         // Set Value
-                        row["list_pk"] = syncFilePK;
-                        row["file_pk"] = syncListPK;
+                        row["list_pk"] = syncListPK;
+                        row["file_pk"] = syncFilePK;
                         // sort_order is kept, so the playlist order on the target matches the
                         // source.
                         row["sort_order"] = findRow["sort_order"];

@@ -33,10 +33,10 @@ namespace IP_ST2015_Setting_Software
                     DataRow[] drArray = dllIP2DB.ip2.DB.Station.Select(filter);
                     if (drArray.Count() > 0)
                     {
-                        DataRow dstm = drArray.ElementAt(0);
-                        dstm.BeginEdit();
-                        dstm["is_IP2015ST"] = status;
-                        dstm.EndEdit();
+                        DataRow drStation = drArray.ElementAt(0);
+                        drStation.BeginEdit();
+                        drStation["is_IP2015ST"] = status;
+                        drStation.EndEdit();
                     }
                 }
             }
@@ -862,10 +862,10 @@ namespace IP_ST2015_Setting_Software
                 string filter = "sta_id = " + this.CurrStationID;
                 // The filter is on sta_id only, so list numbers rise per station across all
                 // systems; with no lists the next number is 1.
-                DataRow[] dr = dllIP2DB.ip2.DB.PlayFileList.Select(filter, "no DESC");
-                if (dr.Count() > 0)
+                DataRow[] drs = dllIP2DB.ip2.DB.PlayFileList.Select(filter, "no DESC");
+                if (drs.Count() > 0)
                 {
-                    DataRow row = dr.ElementAt(0);
+                    DataRow row = drs.ElementAt(0);
                     maxNo = Convert.ToInt32(row["no"]);
                 }
             }
@@ -1019,8 +1019,8 @@ namespace IP_ST2015_Setting_Software
                             // played instead.
                             if (!File.Exists(sound_path))
                             {
-                                string name0 = Path.GetFileName(sound_path);
-                                sound_path = dllIP2DB.ip2.GetSystemPlayPath(((short)dr["sta_id"])) + "\\" + name0;
+                                string soundFileName = Path.GetFileName(sound_path);
+                                sound_path = dllIP2DB.ip2.GetSystemPlayPath(((short)dr["sta_id"])) + "\\" + soundFileName;
                             }
                             pathList.Add(new PlaySoundInfo(fileName, sound_path));
                         }
@@ -1054,8 +1054,8 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                DialogResult dr = MessageBox.Show(Settings.Default.Msg1, Settings.Default.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr == DialogResult.No)
+                DialogResult answer = MessageBox.Show(Settings.Default.Msg1, Settings.Default.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (answer == DialogResult.No)
                 {
                     return;
                 }

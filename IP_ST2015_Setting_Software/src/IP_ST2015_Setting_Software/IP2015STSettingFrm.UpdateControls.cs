@@ -77,32 +77,32 @@ namespace IP_ST2015_Setting_Software
                                 }
 
                                 //Socket to connect device web port
-                                HTTPSocket Socket = new HTTPSocket(ip, webs_port, "file_download.cgi");
+                                HTTPSocket httpSocket = new HTTPSocket(ip, webs_port, "file_download.cgi");
                                 // With no override password set, the stored password is decoded
                                 // with the system name; otherwise AuthSystemPassword is used for
                                 // every device.
                                 if (AuthSystemPassword == null)
                                 {
-                                    Socket.SetAuthentication(true, SystemName, cf.PasswordDecorder(dr["passwd"].ToString(), SystemName));
+                                    httpSocket.SetAuthentication(true, SystemName, cf.PasswordDecorder(dr["passwd"].ToString(), SystemName));
                                 }
                                 else
                                 {
-                                    Socket.SetAuthentication(true, SystemName, AuthSystemPassword);
+                                    httpSocket.SetAuthentication(true, SystemName, AuthSystemPassword);
                                 }
-                                Socket.SetTimeoutTime(5000);
+                                httpSocket.SetTimeoutTime(5000);
                                 // Get runs on its own thread but is joined at once, so the call is
                                 // blocking; only SetTimeoutTime limits how long each attempt
                                 // waits.
-                                Thread t1 = new Thread(Socket.Get);
+                                Thread t1 = new Thread(httpSocket.Get);
                                 t1.Start();
                                 t1.Join();
 
                                 //Change system name & system password
-                                string strData = Socket.GetReceiveData();
+                                string strData = httpSocket.GetReceiveData();
                                 // An empty body together with a 401 status means the stored
                                 // credentials were rejected; an empty body with any other status
                                 // is handled below as a timeout.
-                                if (strData == String.Empty && Socket.GetStatusCode() == System.Net.HttpStatusCode.Unauthorized.ToString())
+                                if (strData == String.Empty && httpSocket.GetStatusCode() == System.Net.HttpStatusCode.Unauthorized.ToString())
                                 {
                                     int index = 0;
                                     // First retry every name/password pair the user already
@@ -111,15 +111,15 @@ namespace IP_ST2015_Setting_Software
                                     // credentials.
                                     foreach (string item in lstAuthName)
                                     {
-                                        Socket.SetAuthentication(true, item, lstAuthPassword.ElementAt(index));
-                                        t1 = new Thread(Socket.Get);
+                                        httpSocket.SetAuthentication(true, item, lstAuthPassword.ElementAt(index));
+                                        t1 = new Thread(httpSocket.Get);
                                         t1.Start();
                                         t1.Join();
-                                        strData = Socket.GetReceiveData();
+                                        strData = httpSocket.GetReceiveData();
                                         // Stop at the first pair that gets a body or a status
                                         // other than 401; index then stays below the list count,
                                         // which skips the prompt below.
-                                        if (strData != String.Empty || Socket.GetStatusCode() != System.Net.HttpStatusCode.Unauthorized.ToString())
+                                        if (strData != String.Empty || httpSocket.GetStatusCode() != System.Net.HttpStatusCode.Unauthorized.ToString())
                                         {
                                             break;
                                         }
@@ -151,13 +151,13 @@ namespace IP_ST2015_Setting_Software
                                             sName = unauthorizedFrm.SystemName;
                                             sPassword = unauthorizedFrm.Password;
 
-                                            Socket.SetAuthentication(true, sName, sPassword);
-                                            t1 = new Thread(Socket.Get);
+                                            httpSocket.SetAuthentication(true, sName, sPassword);
+                                            t1 = new Thread(httpSocket.Get);
                                             t1.Start();
                                             t1.Join();
 
-                                            strData = Socket.GetReceiveData();
-                                            if (strData != String.Empty || Socket.GetStatusCode() != System.Net.HttpStatusCode.Unauthorized.ToString())
+                                            strData = httpSocket.GetReceiveData();
+                                            if (strData != String.Empty || httpSocket.GetStatusCode() != System.Net.HttpStatusCode.Unauthorized.ToString())
                                             {
                                                 // A pair that works is remembered, so later devices
                                                 // in the same loop try it first.
@@ -301,8 +301,8 @@ namespace IP_ST2015_Setting_Software
                 DataRow[] drsEquipment = ip2.DB.Equipment.Select("system_name = '" + SystemName + "'", "ex_id");
                 foreach (DataRow dr in drsEquipment)
                 {
-                    string item = (string)dr["ex_type"];
-                    switch (item)
+                    string exType = (string)dr["ex_type"];
+                    switch (exType)
                     {
                         case "N-8000EX":
                             ParamEquipment.N8000EX_Size += 1;
@@ -408,13 +408,13 @@ namespace IP_ST2015_Setting_Software
                 }
 
                 DataRow[] drsEquipment = ip2.DB.Equipment.Select("system_name = '" + SystemName + "'", "ex_id");
-                foreach (DataRow a in drsEquipment)
+                foreach (DataRow drEquipment in drsEquipment)
                 {
-                    DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + a["id"].ToString(), "line_no");
-                    foreach (DataRow b in drsStation)
+                    DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + drEquipment["id"].ToString(), "line_no");
+                    foreach (DataRow drStation in drsStation)
                     {
 
-                        int no = (int)b["sta_no"];
+                        int no = (int)drStation["sta_no"];
                         string no_str = string.Empty;
                         if (no <= 0)
                         {
@@ -446,14 +446,14 @@ namespace IP_ST2015_Setting_Software
                             }
                         }
 
-                        StationTableData((short)a["ex_id"], a["ex_type"].ToString(), (byte)b["line_no"], a["ex_name"].ToString(), no_str, b["sta_name"].ToString()
-                            , a["ip_address"].ToString(), Convert.ToBoolean(b["is_IP2015ST"]));
+                        AddStationTableRow((short)drEquipment["ex_id"], drEquipment["ex_type"].ToString(), (byte)drStation["line_no"], drEquipment["ex_name"].ToString(), no_str, drStation["sta_name"].ToString()
+                            , drEquipment["ip_address"].ToString(), Convert.ToBoolean(drStation["is_IP2015ST"]));
                     }
 
 
                 }
                 // Only N-8640DS rows stay editable; column 1 holds ex_type, following the Rows.Add
-                // order in StationTableData.
+                // order in AddStationTableRow.
                 foreach (DataGridViewRow row in dgvStationTable.Rows)
                 {
                     if (Convert.ToString(row.Cells[1].Value) != "N-8640DS")
@@ -469,7 +469,7 @@ namespace IP_ST2015_Setting_Software
             }
         }
 
-        private void StationTableData(int exID, string exType, int line, string exName, string staNo, string staName, string exIP, bool isIP2015ST)
+        private void AddStationTableRow(int exID, string exType, int line, string exName, string staNo, string staName, string exIP, bool isIP2015ST)
         {
             try
             {
@@ -584,7 +584,7 @@ namespace IP_ST2015_Setting_Software
                     if (drsStationIP2015ST.Count() < 1)
                     {
                         DataRow drToAdd = ip2.DB.StationIP2015ST.NewRow();
-                        GetNewStationIP2015(drToAdd, id, channel);
+                        SetNewStationIP2015Defaults(drToAdd, id, channel);
                         ip2.DB.StationIP2015ST.Rows.Add(drToAdd);
                         result = true;
                     }
@@ -598,7 +598,7 @@ namespace IP_ST2015_Setting_Software
             return result;
         }
 
-        private void GetNewStationIP2015(DataRow dr, int sta_id, int ch_no)
+        private void SetNewStationIP2015Defaults(DataRow dr, int sta_id, int ch_no)
         {
             if (dr == null)
             {
@@ -788,13 +788,13 @@ namespace IP_ST2015_Setting_Software
 
                 List<string> lstStaNo = new List<string>();
                 DataRow[] drsEquipment = ip2.DB.Equipment.Select("system_name = '" + SystemName + "'", "ex_id");
-                foreach (DataRow exq in drsEquipment)
+                foreach (DataRow drEquipment in drsEquipment)
                 {
                     // The station being edited is left out, so it cannot pick itself as a
                     // conversation partner; -1 numbers are not assigned and are skipped.
-                    if (id.ToString() != exq["id"].ToString())
+                    if (id.ToString() != drEquipment["id"].ToString())
                     {
-                        DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + exq["id"].ToString() + " and (sta_type like '%MS' or sta_type like '%RM')", "line_no");
+                        DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + drEquipment["id"].ToString() + " and (sta_type like '%MS' or sta_type like '%RM')", "line_no");
                         foreach (DataRow sta in drsStation)
                         {
                             int staNo = (int)sta["sta_no"];
@@ -836,7 +836,7 @@ namespace IP_ST2015_Setting_Software
                 sCttInputCtrl1.InitPagingNoList(lstPagingNo);
                 sCttInputCtrl2.InitPagingNoList(lstPagingNo);
 
-                List<MiDiEqConNo> drs = new List<MiDiEqConNo>();
+                List<MiDiEqConNo> lstMiDiEqConNo = new List<MiDiEqConNo>();
                 DataRow[] drsEquipment2 = ip2.DB.Equipment.Select("system_name = '" + SystemName + "'", "ex_id");
 
                 if (drsEquipment2.Count() > 0)
@@ -865,22 +865,22 @@ namespace IP_ST2015_Setting_Software
                             {
                                 lstNo.Add((i + 1).ToString());
                             }
-                            drs.Add(new MiDiEqConNo(exId, lstNo));
+                            lstMiDiEqConNo.Add(new MiDiEqConNo(exId, lstNo));
                         }
                     }
                 }
-                sCttInputCtrl1.InitMiEqNoList(drs);
-                sCttInputCtrl2.InitMiEqNoList(drs);
+                sCttInputCtrl1.InitMiEqNoList(lstMiDiEqConNo);
+                sCttInputCtrl2.InitMiEqNoList(lstMiDiEqConNo);
 
-                List<DsIpEqConNo> drsDsIP = new List<DsIpEqConNo>();
+                List<DsIpEqConNo> lstDsIpEqConNo = new List<DsIpEqConNo>();
                 DataRow[] drsEquipment3 = ip2.DB.Equipment.Select("system_name = '" + SystemName + "'", "ex_id");
 
                 if (drsEquipment3.Count() > 0)
                 {
                     foreach (DataRow dr in drsEquipment3)
                     {
-                        string exId2 = "";
-                        string stationId = "";
+                        string staId = "";
+                        string exId = "";
                         int maxCon2 = 5;
                         string dr_exType = dr["ex_type"].ToString();
                         // Equipment types ending in "DS" (case ignored) count as DS; this needs
@@ -888,14 +888,14 @@ namespace IP_ST2015_Setting_Software
                         // and the catch ends the update.
                         if (string.Compare("ds", dr_exType.Substring(dr_exType.Length - 2, 2), true) == 0)
                         {
-                            exId2 = dr["id"].ToString();
-                            stationId = dr["ex_id"].ToString();
+                            staId = dr["id"].ToString();
+                            exId = dr["ex_id"].ToString();
                         }
-                        if (!string.IsNullOrEmpty(stationId) && !string.IsNullOrEmpty(exId2))
+                        if (!string.IsNullOrEmpty(exId) && !string.IsNullOrEmpty(staId))
                         {
                             // DS units that are IP stations expose only 2 connection numbers; the
                             // others expose 5.
-                            if (QueryIP2DB.IsIP2015ByStaID(exId2))
+                            if (QueryIP2DB.IsIP2015ByStaID(staId))
                             {
                                 maxCon2 = 2;
                             }
@@ -908,12 +908,12 @@ namespace IP_ST2015_Setting_Software
                             {
                                 lstNo.Add((i + 1).ToString());
                             }
-                            drsDsIP.Add(new DsIpEqConNo(stationId, lstNo));
+                            lstDsIpEqConNo.Add(new DsIpEqConNo(exId, lstNo));
                         }
                     }
                 }
-                sCttInputCtrl1.InitDsIpNoList(drsDsIP);
-                sCttInputCtrl2.InitDsIpNoList(drsDsIP);
+                sCttInputCtrl1.InitDsIpNoList(lstDsIpEqConNo);
+                sCttInputCtrl2.InitDsIpNoList(lstDsIpEqConNo);
 
                 foreach (var item in drsCttInput)
                 {

@@ -179,14 +179,14 @@ namespace IP_ST2015_Setting_Software
             object sender,
             AxWMPLib._WMPOCXEvents_CurrentItemChangeEvent e)
         {
-            string filename = axWMPlayer.currentMedia.sourceURL;
+            string filePath = axWMPlayer.currentMedia.sourceURL;
 
             for (int i = 0; i < lstwPlayList.Items.Count; i++)
             {
                 ListViewItem item = lstwPlayList.Items[i];
                 // The current media's sourceURL is matched against the path kept in sub-item 1,
                 // ignoring case. The matching row gets the play icon (index 0).
-                if (String.Compare(item.SubItems[1].Text, filename, true) == 0)
+                if (String.Compare(item.SubItems[1].Text, filePath, true) == 0)
                 {
                     lstwPlayList.Focus();
                     lstwPlayList.Items[i].ImageIndex = 0;
@@ -218,10 +218,10 @@ namespace IP_ST2015_Setting_Software
             {
                 // The failed media's row gets the error icon (index 1), which
                 // axWMPlayer_CurrentItemChange keeps.
-                string filename = ((IWMPMedia)e.pMediaObject).sourceURL;
+                string filePath = ((IWMPMedia)e.pMediaObject).sourceURL;
                 foreach (ListViewItem item in lstwPlayList.Items)
                 {
-                    if (String.Compare(item.SubItems[1].Text, filename, true) == 0)
+                    if (String.Compare(item.SubItems[1].Text, filePath, true) == 0)
                     {
                         item.ImageIndex = 1;
                     }

@@ -209,11 +209,11 @@ namespace IP_ST2015_Setting_Software
                 dt.Columns.Add("id", Type.GetType("System.Int16"));
                 dt.Columns.Add("sta_name", Type.GetType("System.String"));
                 dt.Columns.Add("ip_address", Type.GetType("System.String"));
-                DataRow[] ex = ip2.DB.Equipment.Select("system_name = '" + ip2.SystemName + "' and ex_type = 'N-8640DS'", "ex_id");
-                foreach (DataRow r in ex)
+                DataRow[] drsEquipment = ip2.DB.Equipment.Select("system_name = '" + ip2.SystemName + "' and ex_type = 'N-8640DS'", "ex_id");
+                foreach (DataRow r in drsEquipment)
                 {
-                    DataRow[] s = ip2.DB.Station.Select("system_name = '" + ip2.SystemName + "' and is_IP2015ST = 1 and id = " + r["id"].ToString(), "line_no");
-                    foreach (DataRow r2 in s)
+                    DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + ip2.SystemName + "' and is_IP2015ST = 1 and id = " + r["id"].ToString(), "line_no");
+                    foreach (DataRow r2 in drsStation)
                     {
                         DataRow dr = dt.NewRow();
                         // The cast expects ex_id to be stored as Int16. Any other stored type

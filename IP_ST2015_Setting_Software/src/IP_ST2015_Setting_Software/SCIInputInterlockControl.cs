@@ -80,18 +80,18 @@ namespace IP_ST2015_Setting_Software
                     return;
                 }
                 cboMIcno.Items.Clear();
-                string str = cboMIeno.Text;
-                if(string.IsNullOrEmpty(str))
+                string selectedEqNo = cboMIeno.Text;
+                if(string.IsNullOrEmpty(selectedEqNo))
                 {
                     return;
                 }
                 foreach(MiDiEqConNo MiDi in _midiEqConNoList)
                 {
-                    if(MiDi.id == str)
+                    if(MiDi.id == selectedEqNo)
                     {
-                        foreach(string str2 in MiDi.conNoList)
+                        foreach(string conNo in MiDi.conNoList)
                         {
-                            cboMIcno.Items.Add(str2);
+                            cboMIcno.Items.Add(conNo);
                         }
                         break;
                     }
@@ -119,18 +119,18 @@ namespace IP_ST2015_Setting_Software
                     return;
                 }
                 cboDScno.Items.Clear();
-                string str = cboDSno.Text;
-                if (string.IsNullOrEmpty(str))
+                string selectedEqNo = cboDSno.Text;
+                if (string.IsNullOrEmpty(selectedEqNo))
                 {
                     return;
                 }
-                foreach (DsIpEqConNo DIeno in _dsipEqConNoList)
+                foreach (DsIpEqConNo DsIp in _dsipEqConNoList)
                 {
-                    if (DIeno.id == str)
+                    if (DsIp.id == selectedEqNo)
                     {
-                        foreach (string str2 in DIeno.conNoList)
+                        foreach (string conNo in DsIp.conNoList)
                         {
-                            cboDScno.Items.Add(str2);
+                            cboDScno.Items.Add(conNo);
                         }
                         break;
                     }
@@ -232,11 +232,11 @@ namespace IP_ST2015_Setting_Software
             {
                 row["ch_insel3_islevel"] = rdolevel.Checked;
                 row["ch_insel3_isDS"] = rdoDSIP.Checked;
-                string str = cboDSno.Text;
-                string str2 = cboDScno.Text;
-                string str3 = cboMIeno.Text;
-                string str4 = cboMIcno.Text;
-                if(string.IsNullOrEmpty(str))
+                string dsNoText = cboDSno.Text;
+                string dsConNoText = cboDScno.Text;
+                string miNoText = cboMIeno.Text;
+                string miConNoText = cboMIcno.Text;
+                if(string.IsNullOrEmpty(dsNoText))
                 {
                     row["ch_insel3_DSno"] = -1;
                 }
@@ -244,31 +244,31 @@ namespace IP_ST2015_Setting_Software
                 {
                     // Non-numeric text throws here. The exception is logged, and the columns
                     // already written stay changed.
-                    row["ch_insel3_DSno"] = Convert.ToInt32(str);
+                    row["ch_insel3_DSno"] = Convert.ToInt32(dsNoText);
                 }
-                if (string.IsNullOrEmpty(str2))
+                if (string.IsNullOrEmpty(dsConNoText))
                 {
                     row["ch_insel3_DScno"] = -1;
                 }
                 else
                 {
-                    row["ch_insel3_DScno"] = Convert.ToInt32(str2);
+                    row["ch_insel3_DScno"] = Convert.ToInt32(dsConNoText);
                 }
-                if (string.IsNullOrEmpty(str3))
+                if (string.IsNullOrEmpty(miNoText))
                 {
                     row["ch_insel3_MIno"] = -1;
                 }
                 else
                 {
-                    row["ch_insel3_MIno"] = Convert.ToInt32(str3);
+                    row["ch_insel3_MIno"] = Convert.ToInt32(miNoText);
                 }
-                if (string.IsNullOrEmpty(str4))
+                if (string.IsNullOrEmpty(miConNoText))
                 {
                     row["ch_insel3_MIcno"] = -1;
                 }
                 else
                 {
-                    row["ch_insel3_MIcno"] = Convert.ToInt32(str4);
+                    row["ch_insel3_MIcno"] = Convert.ToInt32(miConNoText);
                 }
             }
             catch (Exception ex)

@@ -98,14 +98,14 @@ namespace IP_ST2015_Setting_Software
 				this.out_mode[3] = Convert.ToByte(row["ch_out_mod_play"]);
 				this.out_mode[4] = Convert.ToByte(row["ch_out_mod_paging"]);
 				this.out_mode[5] = Convert.ToByte(row["ch_out_mod_error"]);
-				bool @checked = Convert.ToBoolean(row["ch_out_isAMP"]);
-				bool checked2 = Convert.ToBoolean(row["ch_out_isspeaker"]);
-				bool checked3 = Convert.ToBoolean(row["ch_out_issdcard"]);
+				bool isAmp = Convert.ToBoolean(row["ch_out_isAMP"]);
+				bool isSpeaker = Convert.ToBoolean(row["ch_out_isspeaker"]);
+				bool isSdCard = Convert.ToBoolean(row["ch_out_issdcard"]);
 				this.OutputSel = (int)outputSel;
 				this.UpdateOutputSel(this.OutputSel);
-				this.chkAMP.Checked = @checked;
-				this.chkSpeaker.Checked = checked2;
-				this.chkSDCard.Checked = checked3;
+				this.chkAMP.Checked = isAmp;
+				this.chkSpeaker.Checked = isSpeaker;
+				this.chkSDCard.Checked = isSdCard;
 				// A blank selection, 0, leaves both modes unchecked. For any other selection the
 				// stored mode is applied; selection 3 reads out_mode[2].
 				if (outputSel == 0)

@@ -528,16 +528,16 @@ namespace MySocket
                     // Element 0 of each row is the field name. For a "file" row, element 1 is the
                     // file path. For other rows, elements 1 and onward are values, each written on
                     // its own line.
-                    String dis = m_postParam[iCnt][0];
+                    String fieldName = m_postParam[iCnt][0];
 
-                    if (dis == "file")
+                    if (fieldName == "file")
                     {
                         // "file" rows with more than two elements are skipped and add no part.
                         if (m_postParam[iCnt].Length <= 2)
                         {
                             // The file part has only a name. No filename or Content-Type header is
                             // written.
-                            param = "Content-Disposition: form-data; name=\"" + dis + "\"\r\n\r\n";
+                            param = "Content-Disposition: form-data; name=\"" + fieldName + "\"\r\n\r\n";
 
                             buffParam = Encoding.UTF8.GetBytes(param);
                             memstream.Write(buffParam, 0, buffParam.Length);
@@ -574,7 +574,7 @@ namespace MySocket
                     }
                     else
                     {
-                        param = "Content-Disposition: form-data; name=\"" + dis + "\"\r\n\r\n";
+                        param = "Content-Disposition: form-data; name=\"" + fieldName + "\"\r\n\r\n";
                         for (int i = 1; i < m_postParam[iCnt].Length; i++)
                         {
                             param = param + m_postParam[iCnt][i] + "\r\n";
@@ -593,18 +593,18 @@ namespace MySocket
                 // The buffer is written in 512-byte pieces plus a remainder. For example, 1300
                 // bytes go out as two 512-byte writes and one 276-byte write.
                 int CHUNK_SIZE = 512;
-                int iloop = buffParam.Length / CHUNK_SIZE;
-                int isodd = buffParam.Length % CHUNK_SIZE;
+                int fullChunkCount = buffParam.Length / CHUNK_SIZE;
+                int remainderLength = buffParam.Length % CHUNK_SIZE;
                 int offset = 0;
-                for (int i = 0; i < iloop; i++)
+                for (int i = 0; i < fullChunkCount; i++)
                 {
                     wstream.Write(buffParam, offset, CHUNK_SIZE);
                     offset = offset + CHUNK_SIZE;
                 }
 
-                if (isodd > 0)
+                if (remainderLength > 0)
                 {
-                    wstream.Write(buffParam, offset, isodd);
+                    wstream.Write(buffParam, offset, remainderLength);
                 }
 
                 wstream.Flush();
@@ -729,14 +729,14 @@ namespace MySocket
 
                     DateTime dt = DateTime.Now;
 
-                    int m;
-                    if (int.TryParse(dt.ToString("MM"), out m))
+                    int month;
+                    if (int.TryParse(dt.ToString("MM"), out month))
                     {
                         param = "t_yy=";
 
                         // Fixed English month abbreviations are used, so the value does not follow
                         // the current culture as ToString("MMM") would.
-                        switch (m)
+                        switch (month)
                         {
                             case 1:
                                 param += "Jan"; break;
