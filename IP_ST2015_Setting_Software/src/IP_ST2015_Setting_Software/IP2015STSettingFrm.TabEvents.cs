@@ -345,7 +345,7 @@ namespace IP_ST2015_Setting_Software
             {
                 // The first argument picks contact 1 or 2; the second is the contact kind code
                 // used by UpdateContactInfoToDB.
-                this.UpdateContactInfoToDB(1, 1);
+                this.UpdateContactInfoToDB(1, IP2015_ChangeItems.contactoutput);
             }
             catch (Exception ex)
             {
@@ -360,7 +360,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(2, 1);
+                this.UpdateContactInfoToDB(2, IP2015_ChangeItems.contactoutput);
             }
             catch (Exception ex)
             {
@@ -387,7 +387,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(1, 2);
+                this.UpdateContactInfoToDB(1, IP2015_ChangeItems.cincoversation);
             }
             catch (Exception ex)
             {
@@ -402,7 +402,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(2, 2);
+                this.UpdateContactInfoToDB(2, IP2015_ChangeItems.cincoversation);
             }
             catch (Exception ex)
             {
@@ -417,7 +417,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(1, 3);
+                this.UpdateContactInfoToDB(1, IP2015_ChangeItems.cininterlock);
             }
             catch (Exception ex)
             {
@@ -432,7 +432,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(2, 3);
+                this.UpdateContactInfoToDB(2, IP2015_ChangeItems.cininterlock);
             }
             catch (Exception ex)
             {
@@ -447,7 +447,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(1, 5);
+                this.UpdateContactInfoToDB(1, IP2015_ChangeItems.cinplaysoundfile);
             }
             catch (Exception ex)
             {
@@ -462,7 +462,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(2, 5);
+                this.UpdateContactInfoToDB(2, IP2015_ChangeItems.cinplaysoundfile);
             }
             catch (Exception ex)
             {
@@ -477,7 +477,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(1, 4);
+                this.UpdateContactInfoToDB(1, IP2015_ChangeItems.cisemerypag);
             }
             catch (Exception ex)
             {
@@ -492,7 +492,7 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                this.UpdateContactInfoToDB(2, 4);
+                this.UpdateContactInfoToDB(2, IP2015_ChangeItems.cisemerypag);
             }
             catch (Exception ex)
             {
@@ -576,7 +576,7 @@ namespace IP_ST2015_Setting_Software
                     this.nmudVolume.Value = Convert.ToInt32(stn["mp3_volume"]);
                     // The mode is decoded in this order: playmode 0 means Random whatever the play
                     // count is, then a play count of 255 means Loop, and anything else means Once.
-                    if (((int)stn["mp3_playmode"]) == 0)
+                    if (((int)stn["mp3_playmode"]) == (int)mp3_playmode.Random)
                     {
                         this.rdoRandom.Checked = true;
                     }
@@ -589,9 +589,7 @@ namespace IP_ST2015_Setting_Software
                         this.rdoOnce.Checked = true;
                     }
                 }
-                // g_UploadSleepTime is used here as the upper limit on the number of rows; once it
-                // is reached, the new row placeholder is hidden.
-                if (dgvPlayList.Rows.Count >= g_UploadSleepTime)
+                if (dgvPlayList.Rows.Count >= MaxPlayListRows)
                 {
                     dgvPlayList.AllowUserToAddRows = false;
                 }
@@ -780,7 +778,7 @@ namespace IP_ST2015_Setting_Software
                     RowCheckBoxClick((DataGridViewCheckBoxCell)dgvPlayList[e.ColumnIndex, e.RowIndex]);
                 UpdateDelButtonStatus();
 
-                if (dgvPlayList.Rows.Count >= g_UploadSleepTime)
+                if (dgvPlayList.Rows.Count >= MaxPlayListRows)
                 {
                     dgvPlayList.AllowUserToAddRows = false;
                 }
@@ -1079,7 +1077,7 @@ namespace IP_ST2015_Setting_Software
                 if (isDel)
                 {
                     this.UpdatePlayListCtrl("");
-                    if (dgvPlayList.Rows.Count >= g_UploadSleepTime)
+                    if (dgvPlayList.Rows.Count >= MaxPlayListRows)
                     {
                         dgvPlayList.AllowUserToAddRows = false;
                     }

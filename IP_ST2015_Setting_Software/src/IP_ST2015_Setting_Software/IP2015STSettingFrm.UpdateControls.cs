@@ -986,11 +986,11 @@ namespace IP_ST2015_Setting_Software
                 {
                     // Output is written first; the input pieces come after, and each of them sets
                     // ch_in_sel again from the same combo index.
-                    UpdateContactInfoToDB(channel, 1); // ContactOutput
-                    UpdateContactInfoToDB(channel, 2); // ConvST
-                    UpdateContactInfoToDB(channel, 5); // Play_Sound_File
-                    UpdateContactInfoToDB(channel, 3); // ConvST & Interlock
-                    UpdateContactInfoToDB(channel, 4); // IsEmeryPaging
+                    UpdateContactInfoToDB(channel, IP2015_ChangeItems.contactoutput); // ContactOutput
+                    UpdateContactInfoToDB(channel, IP2015_ChangeItems.cincoversation); // ConvST
+                    UpdateContactInfoToDB(channel, IP2015_ChangeItems.cinplaysoundfile); // Play_Sound_File
+                    UpdateContactInfoToDB(channel, IP2015_ChangeItems.cininterlock); // ConvST & Interlock
+                    UpdateContactInfoToDB(channel, IP2015_ChangeItems.cisemerypag); // IsEmeryPaging
                 }
                 UpdatePagingCvstDestinationInfoToDB();
                 UpdatePlayInfoToDB();
@@ -1027,7 +1027,7 @@ namespace IP_ST2015_Setting_Software
         /// file. It does nothing when the channel row does not exist; any chno other than 1 uses
         /// the channel 2 controls.
         /// </summary>
-        private void UpdateContactInfoToDB(int chno, int changeItem)
+        private void UpdateContactInfoToDB(int chno, IP2015_ChangeItems changeItem)
         {
             try
             {
@@ -1054,21 +1054,21 @@ namespace IP_ST2015_Setting_Software
                     }
                     switch (changeItem)
                     {
-                        case 1:
+                        case IP2015_ChangeItems.contactoutput:
                             sCttOutputCtrl.GetContactOutputInfo(drCttInfo);
                             break;
-                        case 2:
+                        case IP2015_ChangeItems.cincoversation:
                             sCttInputCtrl.GetConverstaionInfo(drCttInfo);
                             break;
-                        case 5:
+                        case IP2015_ChangeItems.cinplaysoundfile:
                             sCttInputCtrl.GetPlaySoundFileInfo(drCttInfo);
                             break;
-                        case 3:
+                        case IP2015_ChangeItems.cininterlock:
 
                             sCttInputCtrl.GetInterlockInfo(drCttInfo);
 
                             break;
-                        case 4:
+                        case IP2015_ChangeItems.cisemerypag:
                             sCttInputCtrl.GetIsEmeryPagInfo(drCttInfo);
                             break;
                     }
@@ -1077,12 +1077,12 @@ namespace IP_ST2015_Setting_Software
                     // 1 (output) leaves it as it was.
                     switch (changeItem)
                     {
-                        case 2:
-                        case 3:
+                        case IP2015_ChangeItems.cincoversation:
+                        case IP2015_ChangeItems.cininterlock:
                             drCttInfo["ch_in_sel"] = sCttInputCtrl.GetContactInputComboIndex();
                             break;
-                        case 4:
-                        case 5:
+                        case IP2015_ChangeItems.cisemerypag:
+                        case IP2015_ChangeItems.cinplaysoundfile:
                             drCttInfo["ch_in_sel"] = sCttInputCtrl.GetContactInputComboIndex();
                             break;
                     }
