@@ -161,11 +161,9 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                int stationID = this.CurrStationID;
-                string systemName = this.SystemName;
                 // All existing relations for this list are removed and then rebuilt, so the order
                 // of rows in dtFiles becomes the new play order.
-                string filter = "system_name = '" + systemName + "' and sta_id = " + stationID + " and list_pk = " + listpk;
+                string filter = "system_name = '" + this.SystemName + "' and sta_id = " + this.CurrStationID + " and list_pk = " + listpk;
                 DataRow[] drArray = dllIP2DB.ip2.DB.PlayFileRelation.Select(filter);
                 // Rows.Remove takes the row out of the table entirely and does not mark it
                 // Deleted, so no Deleted change for it remains in the table.
@@ -176,8 +174,7 @@ namespace IP_ST2015_Setting_Software
 
                 //当日のファイルをDATABASEに追加
                 int order = 1;
-                DataTable dt = dtFiles;
-                foreach (DataRow dr in dt.Rows)
+                foreach (DataRow dr in dtFiles.Rows)
                 {
                     DataRow newdr = dllIP2DB.ip2.DB.PlayFileRelation.NewRow();
 
@@ -567,9 +564,8 @@ namespace IP_ST2015_Setting_Software
                 this.TotalCheckedCheckBoxesPlayList = 0;
 
                 // 音楽ボリューム'と'動作'の値のデータを局からもらう
-                int stationID = this.CurrStationID;
                 DataRow stn = null;
-                DataRow[] drArray = dllIP2DB.ip2.DB.Station.Select("system_name = '" + this.SystemName + "' and id = " + stationID);
+                DataRow[] drArray = dllIP2DB.ip2.DB.Station.Select("system_name = '" + this.SystemName + "' and id = " + this.CurrStationID);
                 if (drArray.Count() > 0)
                 {
                     stn = drArray.ElementAt(0);

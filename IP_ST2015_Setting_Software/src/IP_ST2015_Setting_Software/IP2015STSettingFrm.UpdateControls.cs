@@ -30,8 +30,7 @@ namespace IP_ST2015_Setting_Software
                 // Re-enter on the UI thread, because this method opens dialogs and reads form
                 // state; the synchronous Invoke blocks the calling thread until the whole download
                 // has finished.
-                DownloadSoundFilesEventHandler d = new DownloadSoundFilesEventHandler(DownloadSoundFiles);
-                this.Invoke(d, new object[] { });
+                Invoke(new DownloadSoundFilesEventHandler(DownloadSoundFiles));
             }
             else
             {
@@ -656,19 +655,16 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                int cStaID = CurrStationID;
                 // Func.id holds the internal equipment id, the same id the station row has.
-                int eqId = cStaID;
-
                 DataRow drFunc = null;
-                DataRow[] drsFunc = ip2.DB.Func.Select("system_name = '" + SystemName + "' and id = " + eqId.ToString());
+                DataRow[] drsFunc = ip2.DB.Func.Select("system_name = '" + SystemName + "' and id = " + CurrStationID.ToString());
                 if (drsFunc.Count() > 0)
                 {
                     drFunc = drsFunc.ElementAt(0);
                 }
 
                 DataRow drStation = null;
-                DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + cStaID.ToString());
+                DataRow[] drsStation = ip2.DB.Station.Select("system_name = '" + SystemName + "' and id = " + CurrStationID.ToString());
                 if (drsStation.Count() > 0)
                 {
                     drStation = drsStation.ElementAt(0);
@@ -735,19 +731,16 @@ namespace IP_ST2015_Setting_Software
             {
                 int id = CurrStationID;
 
-                DataRow drCttOutput = null;
                 DataRow[] drsCttOutput = ip2.DB.StationIP2015ST.Select("system_name = '" + SystemName + "' and id = " + id.ToString());
                 // Rows are sent to a control by ch_no; any channel other than 1 or 2 is ignored.
-                var count = drsCttOutput.Count();
-                if (count <= 0)
+                if (drsCttOutput.Count() <= 0)
                 {
                     return;
                 }
                 else
                 {
-                    foreach (var item in drsCttOutput)
+                    foreach (DataRow drCttOutput in drsCttOutput)
                     {
-                        drCttOutput = item;
                         byte channel = Convert.ToByte(drCttOutput["ch_no"]);
                         if (channel == 1)
                         {
@@ -778,10 +771,8 @@ namespace IP_ST2015_Setting_Software
 
                 int id = CurrStationID;
 
-                DataRow drCttInput = null;
                 DataRow[] drsCttInput = ip2.DB.StationIP2015ST.Select("system_name = '" + SystemName + "' and id = " + id.ToString());
-                var count = drsCttInput.Count();
-                if (count <= 0)
+                if (drsCttInput.Count() <= 0)
                 {
                     return;
                 }
@@ -915,9 +906,8 @@ namespace IP_ST2015_Setting_Software
                 sCttInputCtrl1.InitDsIpNoList(lstDsIpEqConNo);
                 sCttInputCtrl2.InitDsIpNoList(lstDsIpEqConNo);
 
-                foreach (var item in drsCttInput)
+                foreach (DataRow drCttInput in drsCttInput)
                 {
-                    drCttInput = item;
                     byte channel = Convert.ToByte(drCttInput["ch_no"]);
                     if (channel == 1)
                     {

@@ -27,8 +27,7 @@ namespace IP_ST2015_Setting_Software
             {
                 if (string.IsNullOrEmpty(list_pk))
                     return null;
-                DataTable dt = new DataTable();
-                dt = ip2.DB.PlayFile.Clone();
+                DataTable dt = ip2.DB.PlayFile.Clone();
                 // The primary key is dropped so that a file appearing twice in the playlist can be
                 // added twice without a constraint error.
                 dt.PrimaryKey = null;
@@ -159,8 +158,7 @@ namespace IP_ST2015_Setting_Software
             try
             {
                 string staid = CurrStaID.ToString();
-                DataTable dt = new DataTable();
-                dt = ip2.DB.PlayFile.Clone();
+                DataTable dt = ip2.DB.PlayFile.Clone();
 
                 DataRow[] r = ip2.DB.PlayFile.Select("system_name = '" + ip2.SystemName + "' and sta_id = " + staid);
                 foreach (DataRow dr in r)

@@ -101,7 +101,7 @@ namespace IP_ST2015_Setting_Software
 				bool isAmp = Convert.ToBoolean(row["ch_out_isAMP"]);
 				bool isSpeaker = Convert.ToBoolean(row["ch_out_isspeaker"]);
 				bool isSdCard = Convert.ToBoolean(row["ch_out_issdcard"]);
-				this.OutputSel = (int)outputSel;
+				this.OutputSel = outputSel;
 				this.UpdateOutputSel(this.OutputSel);
 				this.chkAMP.Checked = isAmp;
 				this.chkSpeaker.Checked = isSpeaker;
@@ -117,7 +117,7 @@ namespace IP_ST2015_Setting_Software
 				{
 					// A stored ch_out_sel above 7 causes SelectedIndex to throw before this point,
 					// and the error is only logged.
-					this.OutputMode = this.out_mode[(int)(outputSel - 1)];
+					this.OutputMode = this.out_mode[outputSel - 1];
 				}
 			}
 			catch (Exception ex)
@@ -157,8 +157,7 @@ namespace IP_ST2015_Setting_Software
 		{
 			try
 			{
-				int num = index;
-				switch (num)
+				switch (index)
 				{
 				// A blank selection has no mode, so both buttons are disabled and cleared.
 				case 0:

@@ -415,14 +415,14 @@ namespace MySocket
                 offset = 0;
                 result = reader.ReadBytes((int)mp3Size);
                 // Mp3データサイズ分のデータであれば
-                if (result.Length == (UInt32)mp3Size)
+                if (result.Length == mp3Size)
                 {
                     System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize, result.Length);
                 }
                 else
                 {
                     // 指定した大きさのデータになるまで読み込む
-                    while (result.Length > 0 && result.Length + offset < (UInt32)mp3Size)
+                    while (result.Length > 0 && result.Length + offset < mp3Size)
                     {
                         System.Array.Copy(result, 0, buf, dllIP2DB.MP3HeaderSize + offset, result.Length);
                         offset += result.Length;

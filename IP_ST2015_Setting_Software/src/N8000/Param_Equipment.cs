@@ -306,10 +306,9 @@ namespace N8000
         {
             // Sums the sixteen per-type counts. IP2015ST_Size is not included. For example, counts
             // of 2, 3 and 1 with all others 0 give a total of 6.
-            var sum = N8000EX_Size + N8010EX_Size + N8500MS_Size + N8510MS_Size + N8540DS_Size + 
+            return N8000EX_Size + N8010EX_Size + N8500MS_Size + N8510MS_Size + N8540DS_Size + 
                       N8600MS_Size + N8616MS_Size + N8640DS_Size + N8000RS_Size + N8010RS_Size + 
                       N8400RS_Size + N8000CO_Size + N8000AL_Size + N8000AF_Size + N8000MI_Size + N8000DI_Size;
-            return sum;
         }
 
         /// <summary>
