@@ -18,8 +18,8 @@ namespace IP_ST2015_Setting_Software
     public partial class IP2015STSettingFrm : Form
     {
         /// <summary>
-        /// Designer layout: volume trackbar and spinner share range -127 to 0, default -5; tab
-        /// pages stay disabled until enabled elsewhere.
+        /// Designer layout: volume trackbar and spinner share range -127 to 0, default -5; the
+        /// tab control tbctrlSettings starts disabled until enabled elsewhere.
         /// </summary>
         private void InitializeComponent()
         {

@@ -278,9 +278,8 @@ namespace IP_ST2015_Setting_Software
         {
             try
             {
-                // Column 7 is the status checkbox that UpdateIP2015STStatusToDB reads. The second
-                // check is already covered by the first.
-                if (e.RowIndex >= 0 && e.RowIndex != -1 && e.ColumnIndex == 7)
+                // Column 7 is the status checkbox that UpdateIP2015STStatusToDB reads.
+                if (e.RowIndex >= 0 && e.ColumnIndex == 7)
                 {
                     // update database
                     this.UpdateIP2015STStatusToDB(e.RowIndex);

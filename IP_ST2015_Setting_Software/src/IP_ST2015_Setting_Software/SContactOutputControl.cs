@@ -115,7 +115,7 @@ namespace IP_ST2015_Setting_Software
 				}
 				else
 				{
-					// A stored ch_out_sel above 7 causes SelectedIndex to throw before this point,
+					// A stored ch_out_sel above 6 causes SelectedIndex to throw before this point,
 					// and the error is only logged.
 					this.OutputMode = this.out_mode[outputSel - 1];
 				}

@@ -26,7 +26,7 @@ namespace IP_ST2015_Setting_Software
         }
 
         /// <summary>
-        /// 获取通话及寻呼目标
+        /// 设置通话及寻呼目标
         /// </summary>
         /// <param name="row"></param>
         public void SetPagingConversationInfo(DataRow row)
@@ -65,7 +65,7 @@ namespace IP_ST2015_Setting_Software
         }
 
         /// <summary>
-        /// 设置通话及寻呼目标
+        /// 获取通话及寻呼目标
         /// </summary>
         /// <param name="row"></param>
         public void GetPagingConversationInfo(DataRow row)
