@@ -80,9 +80,9 @@ namespace IP_ST2015_Setting_Software
                     ip200No = 2;
                 }
                 row["ip200_no"] = ip200No;
-                row["paging_isspeaker"] = chkSpeaker.Checked; ;
-                row["paging_isip200_1"] = chkIP1.Checked; ;
-                row["paging_isip200_2"] = chkIP2.Checked; ;
+                row["paging_isspeaker"] = chkSpeaker.Checked;
+                row["paging_isip200_1"] = chkIP1.Checked;
+                row["paging_isip200_2"] = chkIP2.Checked;
             }
             catch (Exception e)
             {
